@@ -590,7 +590,7 @@ public class GameController : MonoBehaviour {
 		iapLevelsWindow = GameObject.Find("/CanvasIAP").GetComponent<UIIAPLevels>();
 
 		iapBuyButton = GameObject.Find("/Canvas/DemoVersion").GetComponent<UIIAPBuyTop>();
-		iapBuySuccess = GameObject.Find("/Canvas/SunpolisPremium").GetComponent<UIIAPBuySuccess>();
+		iapBuySuccess = GameObject.Find("/Canvas/PremiumSuccess").GetComponent<UIIAPBuySuccess>();
 
 		iapPromo1Msg1 = GameObject.Find("/Canvas/IAPPromo1Msg1").GetComponent<UISimpleMsg>();
 		iapPromo1GetFreeSuns = GameObject.Find("/Canvas/Sony10Suns").gameObject;

@@ -273,7 +273,7 @@ namespace UnityEngine
 		public bool mute;
 		public bool playOnAwake = true;
 		public float time;
-		internal bool playing;
+		internal bool playing, paused;
 		internal AudioClip lastOneShot;
 
 		public bool isPlaying { get { return playing; } }
@@ -282,13 +282,14 @@ namespace UnityEngine
 		{
 			if (clip == null) return;
 			playing = true;
+			paused = false;
 			time = 0f;
 		}
 
 		public void PlayDelayed(float delay) { Play(); }
-		public void Stop() { playing = false; time = 0f; }
-		public void Pause() { playing = false; }
-		public void UnPause() { if (clip != null) playing = true; }
+		public void Stop() { playing = paused = false; time = 0f; }
+		public void Pause() { if (playing) paused = true; playing = false; }
+		public void UnPause() { if (paused) playing = true; paused = false; }
 		public void PlayOneShot(AudioClip c) { lastOneShot = c; }
 		public void PlayOneShot(AudioClip c, float volumeScale) { lastOneShot = c; }
 
