@@ -45,6 +45,7 @@ public class Persistent : MonoBehaviour {
             {
                 Debug.Log("wrong client. Quitting.");
                 Application.Quit();
+                return;
             }
 
             initSDK();

@@ -20,6 +20,7 @@ namespace StandIn
 		public static bool PointerOverUI;
 		public static Action<string> Output = Console.WriteLine;
 		public static readonly List<string> OpenedUrls = new List<string>();
+		public static Action<string> SceneLoading;
 
 		static readonly Dictionary<FieldInfo, object> staticsAtStart = new Dictionary<FieldInfo, object>();
 		static readonly List<Action> later = new List<Action>();

@@ -225,16 +225,16 @@ namespace UnityEngine
 		{
 			if (b.engineEnabled) return;
 			b.engineEnabled = true;
+			b.EngineEnable();
 			if (b is MonoBehaviour) Send((MonoBehaviour)b, "OnEnable");
-			else b.EngineEnable();
 		}
 
 		static void DisableBehaviour(Behaviour b)
 		{
 			if (!b.engineEnabled) return;
 			b.engineEnabled = false;
+			b.EngineDisable();
 			if (b is MonoBehaviour) Send((MonoBehaviour)b, "OnDisable");
-			else b.EngineDisable();
 		}
 
 		/// <summary>
@@ -310,6 +310,7 @@ namespace UnityEngine
 				if (!go.destroyed && go.transform.parentTransform == null && go.sceneId == activeScene) DestroyNow(go);
 			activeScene = ++sceneCounter + 1;
 			activeSceneName = name;
+			if (StandIn.Host.SceneLoading != null) StandIn.Host.SceneLoading(name);
 			int first = objects.Count;
 			lifecycleSuspended++;
 			try { build(); }
