@@ -1671,6 +1671,7 @@ public class GameController : MonoBehaviour {
 	public void ShowVideoForCheckpoint() {
 		adsManager.OnCannotShowCallback = ShowNoConnection;
 		uiAdsYesNo.OnConfirmCallback = adsManager.Show;
+		uiAdsYesNo.OnStatusChangeCallback = IsConnected;
 
 		uiNoConnection.OnCloseCallback = ShowAdsYesNo;
 		
@@ -1746,6 +1747,7 @@ public class GameController : MonoBehaviour {
             adsManager.OnCompleteCallback = AddLifeAndClose;
         }
 		uiAdsNoChoice.OnConfirmCallback = adsManager.Show;
+		uiAdsNoChoice.OnStatusChangeCallback = IsConnected;
 
 		uiAdsNoChoice.Show();
 	}

@@ -18,6 +18,7 @@ namespace Start
 		public SystemLanguage Language = SystemLanguage.English;
 		public string Manufacturer = "Generic";
 		public bool Internet = true;
+		public string ForceLanguage = string.Empty;
 		public string PrefsPath = Path.Combine(AppContext.BaseDirectory, "player.prefs");
 		public int? Seed;
 	}
@@ -45,6 +46,9 @@ namespace Start
 		/// </summary>
 		public void Boot()
 		{
+			// Seeded before the start too: the first start runs the static constructors, and the
+			// level table draws its fixed positions there.
+			if (options.Seed.HasValue) UnityEngine.Random.InitState(options.Seed.Value);
 			Host.Start(typeof(GameController).Assembly);
 			Host.PrefsPath = options.PrefsPath;
 			Host.Language = options.Language;
@@ -59,6 +63,7 @@ namespace Start
 			Host.RegisterScene(Scenes.Main, () => Scenes.BuildMain(options, Prefabs));
 			Host.SceneLoading = name => screen.Clear(name);
 			Host.LoadScene(Scenes.Loader);
+			screen.Report();
 			for (int i = 0; i < 3000 && !Quit && !IntroDone(); i++) Host.Frame();
 			screen.Report();
 			if (Quit) Host.Output("[the game has quit]");
@@ -102,6 +107,7 @@ namespace Start
 				case "press": PressButton(args.Length > 1 ? line.Trim().Substring(line.Trim().IndexOf(' ') + 1) : ""); break;
 				case "wait": Wait(Seconds(args, 1)); break;
 				case "touch": Touch(args); break;
+				case "rest": Touch(new[] { "touch" }, Seconds(args, 1)); break;
 				case "fall": Fall(); break;
 				case "pause": backgrounded = true; Host.Pause(true); break;
 				case "resume": backgrounded = false; Host.Pause(false); Frames(1); break;
@@ -198,19 +204,23 @@ namespace Start
 		/// The engine's part of one bounce: the sun lands on the nearest block ahead of it (of a
 		/// type, or carrying a flag, when one is named), the physics bounce is applied and the
 		/// contact is reported, enter then exit; "side" hits the block's side instead. A block
-		/// with a trigger (a power-up, water, a force zone) is entered instead.
+		/// with a trigger (a power-up, water, a force zone) is entered instead. A part named after
+		/// the type (a house's stack, an antenna) is the collider hit. With rest, the sun lies still
+		/// on the block that long (stuck), the contact staying open, before it ends.
 		/// </summary>
-		void Touch(string[] args)
+		void Touch(string[] args, float rest = 0f)
 		{
-			string type = null;
+			string type = null, part = null;
 			bool side = false;
 			for (int i = 1; i < args.Length; i++)
-				if (args[i] == "side") side = true; else type = args[i];
+				if (args[i] == "side") side = true; else if (type == null) type = args[i]; else part = args[i];
 			if (UnityEngine.Time.timeScale == 0f) { Host.Output("the game is paused: the sun does not move"); return; }
 			Sun sun = Sun;
 			Collider2D sunColl = sun.transform.Find("BounceTrigger").GetComponent<Collider2D>();
 			BlockBase block = FindBlockAhead(sun.transform.position.x, type);
 			if (block == null) { Host.Output("no block ahead" + (type == null ? "" : " of type " + type)); return; }
+			Collider2D named = part == null ? null : Array.Find(block.GetComponentsInChildren<Collider2D>(), c => c.name == part);
+			if (part != null && named == null) { Host.Output("no part " + part + " on " + block.GetBlockType()); return; }
 			CloseTriggers();
 			Collider2D trigger = null, solid = block.GetCollider();
 			foreach (Collider2D c in block.GetComponentsInChildren<Collider2D>())
@@ -218,6 +228,8 @@ namespace Start
 				if (c.isTrigger && trigger == null) trigger = c;
 				if (!c.isTrigger && (solid == null || solid.isTrigger)) solid = c;
 			}
+			if (named != null && named.isTrigger) trigger = named;
+			else if (named != null) { solid = named; trigger = null; }
 			float r = sunColl.bounds.extents.y;
 			Rigidbody2D rb = sun.rb;
 			if (trigger != null && type != null)
@@ -245,9 +257,15 @@ namespace Start
 				rb.velocity = side ? new Vector2(-Mathf.Abs(rb.velocity.x) * bounciness, rb.velocity.y) : new Vector2(rb.velocity.x, speed * bounciness);
 			});
 			Frames(1);
+			for (int i = 0; i < Mathf.RoundToInt(rest / Host.FrameTime) && !Quit && sun.alive; i++)
+			{
+				sun.transform.position = at;
+				rb.velocity = Vector2.zero;
+				Frames(1);
+			}
 			Host.EndCollision(sunColl, solid);
 			Frames(1);
-			Host.Output("touch: the sun " + (side ? "hits the side of " : "lands on ") + block.GetBlockType()
+			Host.Output("touch: the sun " + (side ? "hits the side of " : rest > 0f ? "rests on " : "lands on ") + block.GetBlockType()
 				+ " at x=" + at.x.ToString("F1", CultureInfo.InvariantCulture) + ", block state " + block.GetNumberOfTouched());
 		}
 
@@ -300,12 +318,14 @@ namespace Start
 		}
 
 		/// <summary>
-		/// What the screen shows: the texts that are visible, and the windows (the objects of the
-		/// canvases and the camera's overlays) that came or went since the last report.
+		/// What the screen shows: the texts that are visible, the sprites and colours of the
+		/// visible images, and the windows (the objects of the canvases and the camera's overlays)
+		/// that came or went since the last report.
 		/// </summary>
 		sealed class Screen
 		{
 			Dictionary<string, string> texts = new Dictionary<string, string>();
+			Dictionary<string, string> images = new Dictionary<string, string>();
 			Dictionary<string, bool> shown = new Dictionary<string, bool>();
 			/// <summary>
 			/// A scene is being loaded: what was on screen is gone.
@@ -314,6 +334,7 @@ namespace Start
 			{
 				Host.Output("[scene] " + scene);
 				texts.Clear();
+				images.Clear();
 				shown.Clear();
 			}
 
@@ -331,6 +352,8 @@ namespace Start
 							if (t != null) nowShown[Path(t)] = t.gameObject.activeInHierarchy;
 						}
 				}
+				foreach (KeyValuePair<string, bool> kv in shown)
+					if (!kv.Key.Contains("/") && !nowShown.ContainsKey(kv.Key)) nowShown[kv.Key] = false; // an inactive root is not found
 				foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>()) nowTexts[Path(t.transform)] = t.text;
 				foreach (KeyValuePair<string, bool> kv in nowShown)
 				{
@@ -347,8 +370,17 @@ namespace Start
 					if (texts.TryGetValue(kv.Key, out before) && before == kv.Value) continue;
 					if (kv.Value.Length > 0) Host.Output("[text] " + kv.Key + ": " + kv.Value.Replace("\n", " / "));
 				}
+				Dictionary<string, string> nowImages = new Dictionary<string, string>();
+				foreach (Image i in UnityEngine.Object.FindObjectsOfType<Image>())
+				{
+					string path = Path(i.transform), now = (i.sprite != null ? i.sprite.name + " " : "") + i.color, before;
+					if (images.TryGetValue(path, out before) ? before != now : i.sprite != null || i.color != Color.white)
+						Host.Output("[image] " + path + ": " + now);
+					nowImages[path] = now;
+				}
 				shown = nowShown;
 				texts = nowTexts;
+				images = nowImages;
 			}
 
 			static IEnumerable<GameObject> Roots()

@@ -99,6 +99,7 @@ namespace Start
 			GameObject gcObject = Node("GameController", null, typeof(NetworkHttp), typeof(AmbianceController));
 			GameController gc = gcObject.AddComponent<GameController>();
 			gc.poolPrefab = prefabs.Pool;
+			gc.forceLanguage = options.ForceLanguage;
 			gc.SocialMediaPanel = ui.socialPanel;
 			gc.dorsalioMap = ui.map;
 			gc.startsong = Clip("startsong");
@@ -106,6 +107,8 @@ namespace Start
 			gc.OnSound.name = "SoundOn";
 			gc.OffSound = UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100f);
 			gc.OffSound.name = "SoundOff";
+			foreach (string toggle in new[] { "Music/ButtonMusic", "Sounds/ButtonSounds" })
+				ui.menu.transform.Find(toggle).GetComponent<Image>().sprite = gc.OnSound;
 			gc.GrayArrowColor = new Color(0.5f, 0.5f, 0.5f, 1f);
 			gc.ActiveArrowColor = Color.white;
 			gc.OverStartColor = new Color(0f, 0f, 0f, 0f);
@@ -184,6 +187,12 @@ namespace Start
 			audio.RuffGround = Clips("RuffGround", 2);
 			audio.Roar = Clip("Roar");
 			audio.BearRoar = Clip("BearRoar");
+			audio.RandomSounds = Clips("Random", 4);
+			audio.BlockSounds = Clips("Block", 9);
+			audio.BlackBlockSounds = Clips("BlackBlock", 1);
+			audio.HarpSounds = Clips("Harp", 6);
+			foreach (System.Reflection.FieldInfo f in typeof(AudioManage).GetFields())
+				if (f.FieldType == typeof(AudioClip) && f.GetValue(audio) == null) f.SetValue(audio, Clip(f.Name));
 		}
 
 		/// <summary>
