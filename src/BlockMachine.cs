@@ -153,10 +153,9 @@ public class BlockMachine : MonoBehaviour {
 	}
 
 	private LevelRandoms GetRandom() {
-		// Picks a random bucket out of 20. The int overload of Random.Range excludes its upper
-		// bound, so the last bucket is never drawn here. Buckets store level-random index plus
-		// one, and zero means unfilled.
-		int id = chancesIndex[Random.Range(0,chancesIndex.Length-1)]-1;
+		// Picks a random bucket out of 20 (the int overload of Random.Range excludes its upper
+		// bound). Buckets store level-random index plus one, and zero means unfilled.
+		int id = chancesIndex[Random.Range(0,chancesIndex.Length)]-1;
 		// An unfilled bucket falls back to the value in the last bucket. That value is used
 		// without the minus one, so it lands one index higher than a direct hit would.
 		if(id == -1) {
@@ -179,7 +178,7 @@ public class BlockMachine : MonoBehaviour {
 		
 		// Chance buckets hold floating index plus one, and zero means "no floating block this
 		// time". A level whose chances sum below 1.0 therefore leaves room for plain stretches.
-		int id = chancesFloatingIndex[Random.Range(0,chancesFloatingIndex.Length-1)];
+		int id = chancesFloatingIndex[Random.Range(0,chancesFloatingIndex.Length)];
 		if(id >= 1) {
 			return currentLvlInfo.levelFloatingRandomsLayers[0].levelFloatingRandoms[id-1];
 		}

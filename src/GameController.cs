@@ -359,9 +359,9 @@ public class GameController : MonoBehaviour {
 	}
 	
 	public void LoadTutorialPrefs() {
-		// if the key exists it means the player has seen the tutorial
-		tutorial.birdControlDone = PlayerPrefs.HasKey("tuto_birdControlDone");
-		tutorial.powerFlameDone = PlayerPrefs.HasKey("tuto_powerFlameDone");
+		// saved as 1 once the player has seen the tutorial, 0 before
+		tutorial.birdControlDone = PlayerPrefs.GetInt("tuto_birdControlDone", 0) == 1;
+		tutorial.powerFlameDone = PlayerPrefs.GetInt("tuto_powerFlameDone", 0) == 1;
 	}
 
 	public void SaveTutorialPrefs()
@@ -938,7 +938,7 @@ public class GameController : MonoBehaviour {
 		// start add former time
 		float timed = (float)(GetTs() - lastPlayTs) + (lifeRestoreTimeStart - lifeRestoreTimeCurrent);
 		float remaining = Mathf.Round(timed % lifeRestoreTimeStart);
-        sbyte livesToAdd = (sbyte)((timed / lifeRestoreTimeStart));
+        sbyte livesToAdd = (sbyte)Mathf.Min(timed / lifeRestoreTimeStart, sbyte.MaxValue);
 
         livesToAdd = (sbyte) Mathf.Max((int)livesToAdd, 0);
         IncLives(livesToAdd, false);

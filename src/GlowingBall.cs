@@ -63,9 +63,9 @@ public class GlowingBall : BlockBase, IBlock
     /// </summary>
     public void SunHisIn(Collider2D coll)
     {
-        // Unit vector from this block to the ball; multiplied by -force, the push points from the
-        // ball back toward the block.
-        direction = (sunRef.transform.position - transform.position).normalized;
+        // Unit vector from the ball to this block; multiplied by -force, the push points away
+        // from the block.
+        direction = (transform.position - sunRef.transform.position).normalized;
         rb.AddForce(direction * -force);
     }
 

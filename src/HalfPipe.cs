@@ -89,12 +89,15 @@ public class HalfPipe : BlockBase,IBlock {
 			LightLeft.gameObject.SetActive(true);
 				gController.soundManager.PlayPlusOneSound();
 				Stats.halfpipeCount++;
+				Stats.Report25Halfpipe();
+
+				Stats.Report100Halfpipe();
 			}
 			if(coll.transform==TriangleRight&&!LightRight.gameObject.activeSelf){
 			LightRight.gameObject.SetActive(true);
 				gController.soundManager.PlayPlusOneSound();
 				Stats.halfpipeCount++;
-				// Achievement reports run only on the right triangle, after the count is raised.
+				// Achievement reports run after the count is raised.
 				Stats.Report25Halfpipe();
 
 				Stats.Report100Halfpipe();

@@ -216,6 +216,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
         {
             // ... report the unavailability of Purchasing subsystem
             Debug.Log("BuyProductID FAIL. Not initialized.");
+            gc.HideBackPause();
             gc.ShowNoConnection();
         }
     }

@@ -111,10 +111,8 @@ public static class Stats
 	}
 
 	static public void Report25House(){
-		if (ach25House == 0) {
-			// Progress is houseCount/25 in integer division, for example 30 gives 1; it fires on
-			// the first call whatever the count.
-			ReportAchievement ("25House", houseCount / 25);	
+		if (houseCount == 25 && ach25House == 0) {
+			ReportAchievement ("25House", 100.0);	
 			ach25House = 1;
 		}
 	}

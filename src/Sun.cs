@@ -383,7 +383,7 @@ public class Sun: MonoBehaviour {
 						gameController.blockTouchCount = 0;
 						birdLogic.SetFuelIndicator (currentControlTime, true);
 
-						if (currentControlTime > 0) {
+						if (!controlled) {
 
 							SunShowControlButton ();
 

@@ -86,9 +86,10 @@ public class UIIAPLevels : UIBasic, IUIBasic {
 	}
 
 	public void ShowPopup() {
-		// Nothing here clears this block, so Hide stays ignored for the popup until the menu's
-		// delay clears it; HidePopup closes it directly.
+		// As for the menu, a tap closes the popup only after closableAfter seconds; HidePopup
+		// closes it directly.
 		blockClose = true;
+		StartCoroutine (DelayClose (closableAfter));
 
 		gc.PauseGame (true);
 

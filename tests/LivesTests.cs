@@ -48,6 +48,13 @@ namespace Tests
 				PlayerPrefs.Save();
 				s.Restart();
 				Assert.Contains("[text] Canvas/Suns: 2/3", s.Output);
+
+				s.Do("quit");
+				PlayerPrefs.SetInt("lives", 0);
+				PlayerPrefs.SetString("lastPlayTs", (away - 86400).ToString("R", CultureInfo.InvariantCulture));
+				PlayerPrefs.Save();
+				s.Restart();
+				Assert.Contains("[text] Canvas/Suns: 3/3", s.Output);
 			}
 		}
 

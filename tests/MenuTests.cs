@@ -102,6 +102,13 @@ namespace Tests
 				Assert.Equal(1, PlayerPrefs.GetInt("iapUnlimitedLives"));
 				Assert.Equal(new[] { true, true, false, false, false }, Array.ConvertAll(new[] { 1, 2, 3, 4, 5 }, i => Interactable("/Canvas/WorldIAP/IAP" + i)));
 			}
+			using (Session s = Saved(5, internet: false))
+			{
+				s.Do("press IapWorldIcon", "press /Canvas/WorldIAP/IAP1", "wait 1");
+				Assert.True(s.Logged("BuyProductID FAIL. Not initialized."));
+				Assert.Contains("[shown] Canvas/NoConnection", s.Output);
+				Assert.Contains("[hidden] MainCamera/FollowCamera/OverPause", s.Output);
+			}
 		}
 
 		[Fact]
@@ -150,6 +157,11 @@ namespace Tests
 				Assert.Contains("[hidden] CanvasIAP/PanelPopup", s.Output);
 				Assert.Equal(7, s.Game.Controller.GetUserTargetLevel());
 				Assert.Equal(0, PlayerPrefs.GetInt("isDemoUnlocked"));
+				s.Restart();
+				s.Do("tap", "wait 5", "touch Block", "touch flag", "wait 3");
+				Assert.Contains("[shown] CanvasIAP/PanelPopup", s.Output);
+				s.Do("tap", "wait 1");
+				Assert.Contains("[hidden] CanvasIAP/PanelPopup", s.Output);
 			}
 			using (Session h = new Session("dorsalio-huawei"))
 			{

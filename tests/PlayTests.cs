@@ -207,6 +207,8 @@ namespace Tests
 				Assert.Equal(0f, sun.rb.gravityScale);
 				s.Do("hold 0.5");
 				Assert.InRange(sun.currentControlTime, 0.1f, 0.9f);
+				s.Do("touch BasicBlock");
+				Assert.DoesNotContain("[shown] Canvas/ControlButton", s.Output);
 				s.Do("tap Bird");
 				Assert.False(sun.controlled);
 				Assert.Equal(1f, sun.rb.gravityScale);
@@ -233,10 +235,10 @@ namespace Tests
 			using (Session s = new Session(prefs: SavedAt(48)))
 			{
 				Sun sun = s.Game.Sun;
-				s.Do("tap", "wait 1", "touch GlowingBall", "wait 1");
+				s.Do("tap", "wait 1", "touch GlowingBall");
 				IBlock ball = Blocks("floatingBlocks").Find(b => b.GetBlockType() == "GlowingBall" && Mathf.Abs(b.GetPosition().x - sun.transform.position.x) < 3f);
-				Assert.NotNull(ball);
-				Assert.True(sun.rb.velocity.magnitude < 5f);
+				s.Do("wait 1");
+				Assert.True(Vector2.Distance(sun.transform.position, ball.GetPosition()) > 5f);
 				Assert.Empty(Host.Errors);
 			}
 		}
@@ -248,12 +250,46 @@ namespace Tests
 			using (Session s = new Session(prefs: SavedAt(20, counts)))
 			{
 				Assert.Equal(4, Stats.antennaCount);
-				s.Do("tap", "wait 1", "touch House1 stack");
+				s.Do("tap", "wait 20", "touch House1 stack");
 				Assert.Equal(4, Stats.houseCount);
+				Assert.Equal(0, Stats.ach25House);
 				Assert.Equal(8, Stats.blockTouchCount);
 				Assert.Contains("[text] Canvas/Bounces: 8", s.Output);
 				s.Restart();
 				Assert.Equal(new[] { 8, 4, 4, 5, 6 }, new[] { Stats.blockTouchCount, Stats.houseCount, Stats.antennaCount, Stats.flyingCount, Stats.halfpipeCount });
+			}
+			using (Session s = new Session(prefs: SavedAt(35, "i\tHalfpipeCount\t24\n")))
+			{
+				s.Do("tap", "wait 1", "touch HalfPipe TriangleLeft");
+				Assert.Equal(25, Stats.halfpipeCount);
+				Assert.Equal(1, Stats.ach25Halfpipe);
+			}
+		}
+
+		[Fact]
+		public void HintsSavedAsNotSeenStillShowInALaterSession()
+		{
+			using (Session s = new Session(prefs: SavedAt(5, "i\ttuto_birdControlDone\t0\ni\ttuto_powerFlameDone\t0\n")))
+			{
+				s.Do("tap", "wait 1", "touch Conveyor");
+				Assert.Equal("PowerFlame", Slide(s));
+			}
+		}
+
+		[Fact]
+		public void ChanceBucketsDrawTheLevelTypesInTheirTableShares()
+		{
+			using (Session s = new Session())
+			{
+				BlockMachine bm = GameObject.Find("BlockMachine").GetComponent<BlockMachine>();
+				bm.currentLvlInfo = GameStory.gameStory[0];
+				typeof(BlockMachine).GetMethod("InitOccurs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bm, null);
+				MethodInfo draw = typeof(BlockMachine).GetMethod("GetRandom", BindingFlags.Instance | BindingFlags.NonPublic);
+				int last = 0;
+				for (int i = 0; i < 4000; i++)
+					if (draw.Invoke(bm, null) == bm.currentLvlInfo.levelRandoms[2]) last++;
+				// Level 1: 0.5, 0.25 and 0.25 give a 2:1:1 mix, so the last one a quarter.
+				Assert.InRange(last, 920, 1080);
 			}
 		}
 	}
