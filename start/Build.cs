@@ -12,7 +12,6 @@ namespace Start
 	public static class Build
 	{
 		static Sprite blankSprite;
-		static AudioClip blankClip;
 
 		/// <summary>
 		/// A blank sprite of one pixel at 100 pixels per unit: 0.01 x 0.01 world units at scale 1.

@@ -238,7 +238,7 @@ namespace Tests
 				s.Do("tap", "wait 1", "touch GlowingBall");
 				IBlock ball = Blocks("floatingBlocks").Find(b => b.GetBlockType() == "GlowingBall" && Mathf.Abs(b.GetPosition().x - sun.transform.position.x) < 3f);
 				s.Do("wait 1");
-				Assert.True(Vector2.Distance(sun.transform.position, ball.GetPosition()) > 5f);
+				Assert.True(((Vector2)sun.transform.position - ball.GetPosition()).magnitude > 5f);
 				Assert.Empty(Host.Errors);
 			}
 		}

@@ -27,7 +27,6 @@ namespace StandIn
 
 		public static bool QuitRequested { get { return Engine.quitDone; } }
 		public static IReadOnlyList<Exception> Errors { get { return Engine.errors; } }
-		public static float Time { get { return UnityEngine.Time.unscaledTime; } }
 
 		internal static void Write(string line) { Output(line); }
 
@@ -123,12 +122,6 @@ namespace StandIn
 		public static void Pointer(Vector2 screenPosition) { Input.mousePosition = screenPosition; }
 		public static void MouseButton(int button, bool pressed) { Input.SetButton(button, pressed); }
 		public static void Key(KeyCode key, bool pressed) { Input.SetKey(key, pressed); }
-
-		public static void Touches(params Touch[] touches)
-		{
-			Input.touchList.Clear();
-			Input.touchList.AddRange(touches);
-		}
 
 		// ------------------------------------------------------------ physics
 

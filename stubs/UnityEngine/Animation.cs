@@ -11,8 +11,6 @@ namespace UnityEngine
 		public float time;
 		public string functionName;
 		public string stringParameter;
-		public float floatParameter;
-		public int intParameter;
 	}
 
 	public class AnimationClip : Object
@@ -21,7 +19,6 @@ namespace UnityEngine
 		internal readonly List<AnimationEvent> clipEvents = new List<AnimationEvent>();
 
 		public void AddEvent(AnimationEvent e) { clipEvents.Add(e); }
-		public AnimationEvent[] events { get { return clipEvents.ToArray(); } }
 	}
 
 	/// <summary>
@@ -52,7 +49,6 @@ namespace UnityEngine
 			transitions.Add(new Transition { from = from, to = to, parameter = boolParameter, value = value });
 		}
 
-		public AnimationClip[] animationClips { get { return new List<AnimationClip>(clips.Values).ToArray(); } }
 	}
 
 	public struct AnimatorStateInfo
@@ -61,8 +57,6 @@ namespace UnityEngine
 		internal float timeInState, clipLength;
 
 		public bool IsName(string name) { return state == name; }
-		public float normalizedTime { get { return clipLength > 0f ? timeInState / clipLength : 0f; } }
-		public float length { get { return clipLength; } }
 	}
 
 	public class Animator : Behaviour
@@ -79,11 +73,7 @@ namespace UnityEngine
 		public float speed = 1f;
 		internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		internal Dictionary<string, float> floats = new Dictionary<string, float>();
-		internal Dictionary<string, int> ints = new Dictionary<string, int>();
-		internal HashSet<string> triggers = new HashSet<string>();
 		Dictionary<int, Layer> layers = new Dictionary<int, Layer>();
-
-		public int layerCount { get { return Mathf.Max(2, layers.Count); } }
 
 		Layer GetLayer(int index)
 		{
@@ -113,11 +103,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
-		public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
-		public void SetInteger(string name, int value) { ints[name] = value; }
-		public int GetInteger(string name) { int v; return ints.TryGetValue(name, out v) ? v : 0; }
-		public void SetTrigger(string name) { triggers.Add(name); }
-		public void ResetTrigger(string name) { triggers.Remove(name); }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{

@@ -499,7 +499,7 @@ namespace UnityEngine
 
 		static bool IsSerialized(FieldInfo f)
 		{
-			if (f.IsInitOnly || f.IsLiteral || f.IsStatic || f.IsNotSerialized) return false;
+			if (f.IsInitOnly || f.IsLiteral || f.IsStatic || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
 			if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
 			return IsSerializableType(f.FieldType);
 		}
@@ -647,24 +647,14 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public string method;
-			public float due, repeat;
+			public float due;
 		}
 
 		static List<Invocation> invokes = new List<Invocation>();
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
 		{
-			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + delay, repeat = repeat });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Exists(i => i.owner == owner && i.method == method);
+			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + delay });
 		}
 
 		static void RunInvokes()
@@ -673,8 +663,7 @@ namespace UnityEngine
 			{
 				if (i.owner.destroyed) { invokes.Remove(i); continue; }
 				if (Time.time < i.due || !invokes.Contains(i)) continue;
-				if (i.repeat > 0f) i.due += i.repeat;
-				else invokes.Remove(i);
+				invokes.Remove(i);
 				if (!Send(i.owner, i.method))
 					Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
 			}

@@ -21,8 +21,6 @@ namespace UnityEngine
 		readonly Task<string> request;
 		string errorText, body;
 
-		public WWW(string url) : this(url, null) { }
-
 		public WWW(string url, WWWForm form)
 		{
 			this.url = url;

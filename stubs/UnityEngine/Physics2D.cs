@@ -2,7 +2,6 @@
 namespace UnityEngine
 {
 	public enum ForceMode2D { Force, Impulse }
-	public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
 	public static class Physics2D
 	{
@@ -36,12 +35,6 @@ namespace UnityEngine
 		bool hasMoveTarget;
 		Vector2 moveTarget;
 
-		public RigidbodyType2D bodyType
-		{
-			get { return isKinematic ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-			set { isKinematic = value != RigidbodyType2D.Dynamic; }
-		}
-
 		public Vector2 position
 		{
 			get { return transform.position; }
@@ -63,15 +56,11 @@ namespace UnityEngine
 			else force += f;
 		}
 
-		public void AddTorque(float torque) { if (!isKinematic) angularVelocity += torque / mass; }
-
 		public void MovePosition(Vector2 target)
 		{
 			hasMoveTarget = true;
 			moveTarget = target;
 		}
-
-		public void MoveRotation(float angle) { rotation = angle; }
 
 		internal void Step(float dt)
 		{
@@ -106,7 +95,6 @@ namespace UnityEngine
 		public bool isTrigger;
 		public Vector2 offset;
 		public PhysicsMaterial2D sharedMaterial;
-		public bool usedByEffector;
 
 		public Rigidbody2D attachedRigidbody
 		{
@@ -141,11 +129,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool OverlapPoint(Vector2 point)
-		{
-			Bounds b = bounds;
-			return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y;
-		}
 	}
 
 	public class BoxCollider2D : Collider2D
@@ -169,9 +152,6 @@ namespace UnityEngine
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / Mathf.Abs(b); }
 	}
-
-	public class PolygonCollider2D : BoxCollider2D { }
-	public class EdgeCollider2D : BoxCollider2D { }
 
 	public struct ContactPoint2D
 	{

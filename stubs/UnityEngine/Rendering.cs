@@ -32,18 +32,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class Material : Object
-	{
-		public Color color = Color.white;
-	}
-
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
-		public Material material;
-		public Material sharedMaterial;
 
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
@@ -68,14 +61,10 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshRenderer : Renderer { }
-
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] positions = new Vector3[2];
 		public Color startColor = Color.white, endColor = Color.white;
-		public float startWidth = 1f, endWidth = 1f;
-		public bool useWorldSpace = true;
 
 		public int positionCount
 		{
@@ -85,15 +74,12 @@ namespace UnityEngine
 
 		public void SetVertexCount(int count) { positionCount = count; }
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
-		public Vector3 GetPosition(int index) { return positions[index]; }
 		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
-		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
 	}
 
 	public class TrailRenderer : Renderer
 	{
 		public float time = 5f;
-		public void Clear() { }
 	}
 
 	public class ParticleSystem : Component
@@ -103,10 +89,8 @@ namespace UnityEngine
 			public Vector3 position { get; set; }
 			public Vector3 velocity { get; set; }
 			public float lifetime { get; set; }
-			public float remainingLifetime { get { return lifetime; } set { lifetime = value; } }
 			public float startLifetime { get; set; }
 			public float rotation { get; set; }
-			public Color32 startColor { get; set; }
 		}
 
 		public struct ShapeModule
@@ -121,24 +105,15 @@ namespace UnityEngine
 		public bool playOnAwake = true;
 		public float time;
 		public Color startColor = Color.white;
-		public float startSize = 1f;
 		public float startLifetime = 5f;
-		public float startSpeed = 5f;
 		public int maxParticles = 1000;
-		public bool loop = true;
 
 		public ShapeModule shape { get { return new ShapeModule { system = this }; } }
 		public bool isPlaying { get { return playing; } }
-		public bool isStopped { get { return !playing; } }
-		public int particleCount { get { return particles.Count; } }
 
 		public void Play() { playing = true; }
-		public void Play(bool withChildren) { Play(); }
 		public void Stop() { playing = false; }
-		public void Stop(bool withChildren) { Stop(); }
-		public void Pause() { playing = false; }
 		public void Clear() { particles.Clear(); }
-		public void Clear(bool withChildren) { Clear(); }
 
 		public void Emit(int count)
 		{
@@ -160,17 +135,6 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Color32
-	{
-		public byte r, g, b, a;
-		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public static implicit operator Color32(Color c)
-		{
-			return new Color32((byte)(Mathf.Clamp01(c.r) * 255), (byte)(Mathf.Clamp01(c.g) * 255), (byte)(Mathf.Clamp01(c.b) * 255), (byte)(Mathf.Clamp01(c.a) * 255));
-		}
-		public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
-	}
-
 	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
 	/// <summary>
@@ -185,7 +149,6 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public float depth;
 		float aspectValue = -1f;
 
 		public float aspect
@@ -193,9 +156,6 @@ namespace UnityEngine
 			get { return aspectValue > 0f ? aspectValue : (float)Screen.width / Screen.height; }
 			set { aspectValue = value; }
 		}
-
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 
 		/// <summary>
 		/// The enabled camera tagged MainCamera on an active object.
@@ -286,12 +246,10 @@ namespace UnityEngine
 			time = 0f;
 		}
 
-		public void PlayDelayed(float delay) { Play(); }
 		public void Stop() { playing = paused = false; time = 0f; }
 		public void Pause() { if (playing) paused = true; playing = false; }
 		public void UnPause() { if (paused) playing = true; paused = false; }
 		public void PlayOneShot(AudioClip c) { lastOneShot = c; }
-		public void PlayOneShot(AudioClip c, float volumeScale) { lastOneShot = c; }
 
 		internal override void EngineEnable()
 		{
@@ -308,9 +266,4 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
-		public static bool pause;
-	}
 }

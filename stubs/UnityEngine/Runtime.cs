@@ -10,23 +10,18 @@ namespace UnityEngine
 	public static class Time
 	{
 		static float scaledTime, scaledDelta, unscaledTimeValue, unscaledDelta, scale = 1f;
-		static int frames;
 
 		public static float time { get { return Engine.inFixedStep ? fixedTime : scaledTime; } }
 		public static float deltaTime { get { return Engine.inFixedStep ? fixedDeltaTime : scaledDelta; } }
 		public static float unscaledDeltaTime { get { return unscaledDelta; } }
 		public static float unscaledTime { get { return unscaledTimeValue; } }
 		public static float realtimeSinceStartup { get { return unscaledTimeValue; } }
-		public static float smoothDeltaTime { get { return scaledDelta; } }
 		public static float fixedDeltaTime = 0.02f;
 		public static float fixedTime;
-		public static float maximumDeltaTime = 0.3333333f;
-		public static int frameCount { get { return frames; } }
 		public static float timeScale { get { return scale; } set { scale = Mathf.Max(0f, value); } }
 
 		internal static void Advance(float dt)
 		{
-			frames++;
 			unscaledDelta = dt;
 			unscaledTimeValue += dt;
 			scaledDelta = dt * scale;
@@ -37,23 +32,18 @@ namespace UnityEngine
 		{
 			scaledTime = scaledDelta = unscaledTimeValue = unscaledDelta = fixedTime = 0f;
 			scale = 1f;
-			frames = 0;
 			fixedDeltaTime = 0.02f;
 		}
 	}
 
 	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Mouse0 = 323, Mouse1 = 324 }
 	public enum TouchType { Direct, Indirect, Stylus }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
 		public float pressure { get; set; }
 		public float maximumPossiblePressure { get; set; }
 		public TouchType type { get; set; }
-		public TouchPhase phase { get; set; }
 	}
 
 	/// <summary>
@@ -68,18 +58,13 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool touchPressureSupported { get; internal set; }
 		public static bool stylusTouchSupported { get; internal set; }
-		public static bool multiTouchEnabled { get; set; }
-		public static bool anyKey { get { return held.Count > 0 || keysHeld.Count > 0; } }
 
 		public static bool GetMouseButton(int button) { return held.Contains(button); }
 		public static bool GetMouseButtonDown(int button) { return down.Contains(button); }
-		public static bool GetMouseButtonUp(int button) { return up.Contains(button); }
 		public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 
 		internal static void SetButton(int button, bool pressed)
 		{
@@ -108,11 +93,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { StandIn.Host.Write(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-		public static void LogWarning(object message) { StandIn.Host.Write("Warning: " + message); }
 		public static void LogError(object message) { StandIn.Host.Write("Error: " + message); }
 		public static void LogException(Exception e) { StandIn.Host.Write(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 	}
@@ -138,13 +119,7 @@ namespace UnityEngine
 		{
 			get { return StandIn.Host.Internet ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; }
 		}
-		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return true; } }
 		public static int targetFrameRate { get; set; }
-		public static bool runInBackground { get; set; }
-		public static string persistentDataPath { get { return Path.GetDirectoryName(Path.GetFullPath(StandIn.Host.PrefsPath ?? ".")); } }
-		public static string version { get { return "1.0"; } }
 
 		public static void OpenURL(string url)
 		{
@@ -168,7 +143,6 @@ namespace UnityEngine
 	{
 		public static int width { get; internal set; } = 1280;
 		public static int height { get; internal set; } = 720;
-		public static float dpi { get { return 160f; } }
 		public static bool fullScreen { get; set; } = true;
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 	}
@@ -188,7 +162,6 @@ namespace UnityEngine
 		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Block", "", "Dead" };
 
 		public static int NameToLayer(string layerName) { return Array.IndexOf(names, layerName); }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] : ""; }
 	}
 
 	/// <summary>
@@ -261,7 +234,6 @@ namespace UnityEngine
 	{
 		public TextAsset(string text) { this.text = text; }
 		public string text { get; private set; }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
 	/// <summary>
@@ -271,8 +243,6 @@ namespace UnityEngine
 	{
 		internal static Dictionary<string, Object> registered = new Dictionary<string, Object>();
 
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{
@@ -328,7 +298,6 @@ namespace UnityEngine
 		public bool isDone { get { return done; } }
 		public float progress { get { return progressValue; } }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }

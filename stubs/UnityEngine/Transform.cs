@@ -15,7 +15,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return localPositionValue; } set { localPositionValue = value; } }
 		public Quaternion localRotation { get { return localRotationValue; } set { localRotationValue = value; } }
 		public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
-		public Vector3 localEulerAngles { get { return localRotationValue.eulerAngles; } set { localRotationValue = Quaternion.Euler(value); } }
 
 		public Vector3 position
 		{
@@ -36,9 +35,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue); }
 		}
 
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 
@@ -51,8 +47,6 @@ namespace UnityEngine
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
-		public void Translate(Vector3 v) { position += rotation * v; }
-		public void Rotate(Vector3 euler) { localRotationValue = localRotationValue * Quaternion.Euler(euler); }
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
 		public void SetParent(Transform p) { SetParent(p, true); }
@@ -91,25 +85,6 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-
-		public void SetSiblingIndex(int index)
-		{
-			if (parentTransform == null) return;
-			parentTransform.children.Remove(this);
-			parentTransform.children.Insert(Mathf.Clamp(index, 0, parentTransform.children.Count), this);
-		}
-
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.parentTransform)
-				if (t == p) return true;
-			return false;
-		}
-
 		/// <summary>
 		/// Relative path such as "Main/Top (1)"; inactive children are found too.
 		/// </summary>
@@ -128,8 +103,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform FindChild(string path) { return Find(path); }
-
 		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
 		internal override void CopyTo(Component clone, System.Func<object, object> remap)
@@ -141,9 +114,5 @@ namespace UnityEngine
 		}
 	}
 
-	public class RectTransform : Transform
-	{
-		public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = value; } }
-		public Vector2 sizeDelta;
-	}
+	public class RectTransform : Transform { }
 }

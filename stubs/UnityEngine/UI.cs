@@ -5,14 +5,11 @@ using UnityEngine.Events;
 namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
-	public delegate void UnityAction<T0>(T0 arg0);
 
 	public class UnityEvent
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
 	}
 }
@@ -53,7 +50,6 @@ namespace UnityEngine.UI
 	public abstract class Graphic : UIBehaviour
 	{
 		public Color color = Color.white;
-		public bool raycastTarget = true;
 	}
 
 	public abstract class MaskableGraphic : Graphic { }
@@ -61,15 +57,11 @@ namespace UnityEngine.UI
 	public class Text : MaskableGraphic
 	{
 		public string text = "";
-		public int fontSize = 14;
-		public TextAnchor alignment;
-		public bool supportRichText = true;
 	}
 
 	public class Image : MaskableGraphic
 	{
 		public Sprite sprite;
-		public float fillAmount = 1f;
 	}
 
 	public class Selectable : UIBehaviour
@@ -89,13 +81,6 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		public string name { get; internal set; }
-	}
-
-	public enum LoadSceneMode { Single, Additive }
-
 	public static class SceneManager
 	{
 		/// <summary>
@@ -109,8 +94,5 @@ namespace UnityEngine.SceneManagement
 			return op;
 		}
 
-		public static void LoadScene(string sceneName) { Engine.LoadSceneNow(sceneName); }
-
-		public static Scene GetActiveScene() { return new Scene { name = Engine.activeSceneName }; }
 	}
 }
