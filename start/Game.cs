@@ -333,6 +333,7 @@ namespace Start
 			public void Clear(string scene)
 			{
 				Host.Output("[scene] " + scene);
+				sunState = world = "";
 				texts.Clear();
 				images.Clear();
 				shown.Clear();
@@ -381,6 +382,29 @@ namespace Start
 				shown = nowShown;
 				texts = nowTexts;
 				images = nowImages;
+				ReportWorld();
+			}
+
+			string sunState = "", world = "";
+
+			/// <summary>
+			/// The world on screen: where the sun is and whether it flies, and how far the ground
+			/// blocks reach.
+			/// </summary>
+			void ReportWorld()
+			{
+				GameObject sun = GameObject.Find("CircleSun");
+				GameObject machine = GameObject.Find("BlockMachine");
+				if (sun == null || machine == null) return;
+				Vector3 p = sun.transform.position;
+				string now = (sun.GetComponent<Rigidbody2D>().isKinematic ? "held" : "flying") + " at x=" + Mathf.Round(p.x) + " y=" + Mathf.Round(p.y);
+				if (now != sunState) Host.Output("[sun] " + now);
+				sunState = now;
+				List<IBlock> blocks = (List<IBlock>)Field(machine.GetComponent<BlockMachine>(), "blocks");
+				if (blocks.Count == 0) return;
+				string reach = blocks.Count + " ground blocks from x=" + Mathf.Round(blocks[0].GetPosition().x) + " to x=" + Mathf.Round(blocks[blocks.Count - 1].GetPosition().x);
+				if (reach != world) Host.Output("[world] " + reach);
+				world = reach;
 			}
 
 			static IEnumerable<GameObject> Roots()
