@@ -34,7 +34,7 @@ namespace Start
 			Label("Healthy", client);
 
 			GameObject generic = UI("AltaNo", canvas);
-			Animator(generic, "AltaNoIntro", 3f, "End");
+			Animator(generic, "GenericIntro", 3f, "End");
 			generic.AddComponent<IntroAnimEnd>();
 
 			GameObject pool = Node("BlockPool");

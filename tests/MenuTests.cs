@@ -14,6 +14,7 @@ namespace Tests
 	public class MenuTests : IDisposable
 	{
 		const string Menu = "/Canvas/DeleteProgression/";
+		static readonly string Generic = new GenericClient().GetAndroidPublisherId();
 
 		public void Dispose() { FakeStore.ResetForTest(); }
 
@@ -81,7 +82,7 @@ namespace Tests
 				s.Do("press IapWorldIcon", "press /Canvas/WorldIAP/IAP1");
 				Assert.Contains("[shown] MainCamera/FollowCamera/OverPause", s.Output);
 				s.Do("wait 1");
-				Assert.True(s.Logged("Store: purchase of com.example.studio.sunpolis.iap.item1 declined"));
+				Assert.True(s.Logged("Store: purchase of " + Generic + ".iap.item1 declined"));
 				Assert.Contains("[hidden] MainCamera/FollowCamera/OverPause", s.Output);
 				Assert.Contains("[shown] Canvas/NoConnection", s.Output);
 				Assert.Contains("[hidden] Canvas/WorldIAP", s.Output);
@@ -114,7 +115,7 @@ namespace Tests
 		[Fact]
 		public void AtStartItemsWithAReceiptAreGrantedQuietlyAndTheOthersCleared()
 		{
-			using (Session s = Saved(5, () => { PlayerPrefs.SetInt("iapUserMaxLives", 5); FakeStore.GiveReceiptForTest("com.example.studio.sunpolis.iap.item4"); }))
+			using (Session s = Saved(5, () => { PlayerPrefs.SetInt("iapUserMaxLives", 5); FakeStore.GiveReceiptForTest(Generic + ".iap.item4"); }))
 			{
 				Assert.Equal(120f, PlayerPrefs.GetFloat("iapRestoreTime"));
 				Assert.Equal(-1, PlayerPrefs.GetInt("iapUserMaxLives"));
@@ -137,7 +138,7 @@ namespace Tests
 
 				s.Do("wait 3", "press IapWorldIcon", "press /Canvas/WorldIAP/IAP2", "wait 1");
 				Assert.False(GameObject.Find("/Canvas/WorldIAP/IAP1"));
-				Assert.True(s.Logged("Store: purchase of com.example.studio.sunpolis.promo1.iap.item2 declined"));
+				Assert.True(s.Logged("Store: purchase of " + Generic + ".promo1.iap.item2 declined"));
 
 				s.Restart();
 				s.Do("press Sony10Suns");
@@ -183,7 +184,7 @@ namespace Tests
 
 				s.Do("press /CanvasRate/Panel/RateButton");
 				Assert.Contains("[hidden] CanvasRate", s.Output);
-				Assert.Equal(new[] { "market://details?id=com.example.studio.sunpolis" }, Host.OpenedUrls);
+				Assert.Equal(new[] { "market://details?id=" + Generic }, Host.OpenedUrls);
 				Assert.Equal(1, PlayerPrefs.GetInt("rateDone"));
 
 				PlayerPrefs.DeleteKey("rateDone");

@@ -42,7 +42,7 @@ namespace Tests
 				Assert.Contains("[text] Canvas/SocialMediaPanel/ChinaMainLand: 关注我们，获取最新消息", s.Output);
 				Assert.Contains("https://www.facebook.com/ExamplePublisher/", Host.OpenedUrls);
 				s.Do("press /Canvas/DeleteProgression/Continu", "wait 5", "press IapWorldIcon", "press /Canvas/WorldIAP/IAP1", "wait 2");
-				Assert.True(s.Logged("Store: purchase of com.example.publisher.sunpolis.iap.item4 started"));
+				Assert.True(s.Logged("Store: purchase of " + new DORSALIOClient().GetAndroidPublisherId() + ".iap.item4 started"));
 			}
 			using (Session s = new Session("dorsalio-ly", prefs: Level2()))
 			{

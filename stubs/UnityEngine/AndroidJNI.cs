@@ -45,11 +45,11 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args)
 		{
 			Debug.Log("JNI: " + className + "." + methodName + "(" + args.Length + " args)");
-			if (className == "com.altano.huawei.Main" && methodName == "Launch")
+			if (className.EndsWith(".huawei.Main") && methodName == "Launch")
 				StandIn.Host.SendLater("GlobalGO", "HuaweiOnPayResult", "false");
-			else if (className == "com.altano.lysdk.Main" && methodName == "Launch")
+			else if (className.EndsWith(".lysdk.Main") && methodName == "Launch")
 				StandIn.Host.SendLater("GameController", "LYOnInitResult", "CODE_INIT_SUCCESS");
-			else if (className == "com.altano.lysdk.Main" && methodName == "Pay")
+			else if (className.EndsWith(".lysdk.Main") && methodName == "Pay")
 				StandIn.Host.SendLater("GameController", "LYOnPayResult", "CODE_PAY_FAIL");
 		}
 
