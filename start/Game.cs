@@ -219,11 +219,12 @@ namespace Start
 			Collider2D sunColl = sun.transform.Find("BounceTrigger").GetComponent<Collider2D>();
 			BlockBase block = FindBlockAhead(sun.transform.position.x, type);
 			if (block == null) { Host.Output("no block ahead" + (type == null ? "" : " of type " + type)); return; }
-			Collider2D named = part == null ? null : Array.Find(block.GetComponentsInChildren<Collider2D>(), c => c.name == part);
+			Collider2D[] colliders = block.GetComponentsInChildren<Collider2D>();
+			Collider2D named = part == null ? null : Array.Find(colliders, c => c.name == part);
 			if (part != null && named == null) { Host.Output("no part " + part + " on " + block.GetBlockType()); return; }
 			CloseTriggers();
 			Collider2D trigger = null, solid = block.GetCollider();
-			foreach (Collider2D c in block.GetComponentsInChildren<Collider2D>())
+			foreach (Collider2D c in colliders)
 			{
 				if (c.isTrigger && trigger == null) trigger = c;
 				if (!c.isTrigger && (solid == null || solid.isTrigger)) solid = c;

@@ -335,21 +335,14 @@ namespace Start
 			Button("Close", ui.worldIap, null);
 			ui.worldIap.AddComponent<UIIAPWorld>();
 
-			GameObject demo = UI("DemoVersion", canvas);
-			Label("Text", demo);
-			demo.AddComponent<UIIAPBuyTop>();
-
-			GameObject success = UI("PremiumSuccess", canvas);
-			Label("Text", success);
-			success.AddComponent<UIIAPBuySuccess>();
-
-			GameObject promo = UI("IAPPromo1Msg1", canvas);
-			Label("Text", promo);
-			promo.AddComponent<UISimpleMsg>();
-
-			GameObject noRestore = UI("NoRestore", canvas);
-			Label("Text", noRestore);
-			noRestore.AddComponent<UIIAPNoRestore>();
+			// The notices: a label as child 0 and their script.
+			foreach (var (name, script) in new[] { ("DemoVersion", typeof(UIIAPBuyTop)), ("PremiumSuccess", typeof(UIIAPBuySuccess)),
+				("IAPPromo1Msg1", typeof(UISimpleMsg)), ("NoRestore", typeof(UIIAPNoRestore)) })
+			{
+				GameObject notice = UI(name, canvas);
+				Label("Text", notice);
+				notice.AddComponent(script);
+			}
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using UnityEngine;
 using Xunit;
@@ -11,31 +10,22 @@ namespace Tests
 	public class LivesTests
 	{
 		/// <summary>
-		/// A first start is closed, its save gets a level (and what prefs sets), and the game is
-		/// started again on it.
+		/// The game started on a save at a level, with the other prefs lines given.
 		/// </summary>
-		internal static Session Saved(int level, Action prefs = null, string client = "generic", bool internet = true, string manufacturer = "Generic")
+		internal static Session Saved(int level, string[] prefs = null, string client = "generic", bool internet = true, string manufacturer = "Generic")
 		{
-			Session s = new Session(client, SystemLanguage.English, manufacturer, internet);
-			s.Do("quit");
-			PlayerPrefs.SetInt("FlagCount", level);
-			PlayerPrefs.SetInt("TargetLevel", level);
-			if (prefs != null) prefs();
-			PlayerPrefs.Save();
-			s.Restart();
-			return s;
+			return new Session(client, SystemLanguage.English, manufacturer, internet, Session.SavedAt(level, prefs ?? new string[0]));
 		}
 
-		static void Lives(int lives)
+		static string[] Lives(int lives)
 		{
-			PlayerPrefs.SetInt("lives", lives);
-			PlayerPrefs.SetFloat("lifeRestoreTimeCurrent", 600f);
+			return new[] { "i\tlives\t" + lives, "f\tlifeRestoreTimeCurrent\t600" };
 		}
 
 		[Fact]
 		public void LivesComeBackOneEachPeriodWhilePlayingAndForTheTimeAway()
 		{
-			using (Session s = Saved(5, () => { PlayerPrefs.SetInt("lives", 0); PlayerPrefs.SetFloat("lifeRestoreTimeCurrent", 40f); }))
+			using (Session s = Saved(5, new[] { "i\tlives\t0", "f\tlifeRestoreTimeCurrent\t40" }))
 			{
 				Assert.Contains("[text] Canvas/Suns: 0/3", s.Output);
 				s.Do("wait 40");
@@ -61,7 +51,7 @@ namespace Tests
 		[Fact]
 		public void OutOfLivesTheAdWindowCountsDownAndAVideoOrTheMenuGivesASun()
 		{
-			using (Session s = Saved(5, () => Lives(1)))
+			using (Session s = Saved(5, Lives(1)))
 			{
 				s.Do("tap", "fall", "wait 9");
 				Assert.Contains("[text] Canvas/Suns: 0/3", s.Output);
@@ -83,7 +73,7 @@ namespace Tests
 		[Fact]
 		public void OfflineTheAdWindowsAndTheMenuShowNoConnection()
 		{
-			using (Session s = Saved(2, () => Lives(1), client: "dorsalio", internet: false))
+			using (Session s = Saved(2, Lives(1), client: "dorsalio", internet: false))
 			{
 				s.Do("press FlagButton", "press /Canvas/DeleteProgression/GainSun");
 				Assert.Contains("[shown] Canvas/NoConnection", s.Output);

@@ -23,7 +23,7 @@ namespace Tests
 		[Fact]
 		public void TheMenuTogglesSoundsSavesALevelAndDeletesProgress()
 		{
-			using (Session s = Saved(5, () => { PlayerPrefs.SetInt("rateDone", 1); PlayerPrefs.SetInt("tuto_powerFlameDone", 1); }))
+			using (Session s = Saved(5, new[] { "i\trateDone\t1", "i\ttuto_powerFlameDone\t1" }))
 			{
 				s.Do("press FlagButton");
 				Assert.Contains("[shown] Canvas/DeleteProgression", s.Output);
@@ -77,7 +77,7 @@ namespace Tests
 		[Fact]
 		public void AnUnpaidPurchaseShowsNoConnectionAndApprovedOnesGrantTheirItems()
 		{
-			using (Session s = Saved(5, () => PlayerPrefs.SetInt("lives", 1)))
+			using (Session s = Saved(5, new[] { "i\tlives\t1" }))
 			{
 				s.Do("press IapWorldIcon", "press /Canvas/WorldIAP/IAP1");
 				Assert.Contains("[shown] MainCamera/FollowCamera/OverPause", s.Output);
@@ -115,7 +115,8 @@ namespace Tests
 		[Fact]
 		public void AtStartItemsWithAReceiptAreGrantedQuietlyAndTheOthersCleared()
 		{
-			using (Session s = Saved(5, () => { PlayerPrefs.SetInt("iapUserMaxLives", 5); FakeStore.GiveReceiptForTest(Generic + ".iap.item4"); }))
+			FakeStore.GiveReceiptForTest(Generic + ".iap.item4");
+			using (Session s = Saved(5, new[] { "i\tiapUserMaxLives\t5" }))
 			{
 				Assert.Equal(120f, PlayerPrefs.GetFloat("iapRestoreTime"));
 				Assert.Equal(-1, PlayerPrefs.GetInt("iapUserMaxLives"));
@@ -175,7 +176,7 @@ namespace Tests
 		[Fact]
 		public void EveryTenthFlagTheRateWindowOpensTheStorePage()
 		{
-			using (Session s = Saved(2, () => PlayerPrefs.SetInt("flagTouchedCount", 9)))
+			using (Session s = Saved(2, new[] { "i\tflagTouchedCount\t9" }))
 			{
 				s.Do("tap", "wait 5", "touch Block", "touch flag", "wait 7");
 				Assert.DoesNotContain("[shown] CanvasRate", s.Output);

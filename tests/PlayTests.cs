@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -14,16 +13,6 @@ namespace Tests
 	/// </summary>
 	public class PlayTests
 	{
-		/// <summary>
-		/// A saved progress at a level, so that a session starts there.
-		/// </summary>
-		static string SavedAt(int level, string more = "")
-		{
-			string path = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs");
-			File.WriteAllText(path, "i\tFlagCount\t" + level + "\ni\tTargetLevel\t" + level + "\n" + more);
-			return path;
-		}
-
 		static List<IBlock> Blocks(string list)
 		{
 			BlockMachine bm = GameObject.Find("BlockMachine").GetComponent<BlockMachine>();
@@ -64,7 +53,7 @@ namespace Tests
 		[Fact]
 		public void TapLaunchesTheSunHoldBrakesAndDivesWithTheFlamesAndTheCameraFollows()
 		{
-			using (Session s = new Session(prefs: SavedAt(1)))
+			using (Session s = new Session(prefs: Session.SavedAt(1)))
 			{
 				Sun sun = s.Game.Sun;
 				AudioManage sound = s.Game.Controller.soundManager;
@@ -90,7 +79,7 @@ namespace Tests
 		[Fact]
 		public void BouncesAdvanceTheBlockToDarkWithAGhostThenCollectItForAPoint()
 		{
-			using (Session s = new Session(prefs: SavedAt(26)))
+			using (Session s = new Session(prefs: Session.SavedAt(26)))
 			{
 				s.Do("tap", "wait 2", "touch Block");
 				Assert.EndsWith("block state 1", s.Output.Find(l => l.StartsWith("touch: the sun lands on Block")));
@@ -113,7 +102,7 @@ namespace Tests
 		[Fact]
 		public void AFlagPassedWithPointsTakesTheNextLevelAndItsWorld()
 		{
-			using (Session s = new Session(prefs: SavedAt(11)))
+			using (Session s = new Session(prefs: Session.SavedAt(11)))
 			{
 				GameController gc = s.Game.Controller;
 				float floor = GameObject.Find("/StarDust/Floor").transform.position.y;
@@ -139,7 +128,7 @@ namespace Tests
 		[Fact]
 		public void LevelsAreBuiltFromTheTableRecycledBehindTheSunAndRandomAfterTheStory()
 		{
-			using (Session s = new Session(prefs: SavedAt(11)))
+			using (Session s = new Session(prefs: Session.SavedAt(11)))
 			{
 				List<IBlock> ground = Blocks("blocks");
 				Assert.All(ground, b => Assert.Contains(b.GetBlockType(), new[] { "Block", "ColoredBlock", "DeathBlock", "Digger" }));
@@ -152,7 +141,7 @@ namespace Tests
 				List<GameObject> pool = s.Game.Controller.blockPool.poolLinks[first.name.Replace("(Clone)", "")].list;
 				Assert.True(pool.Contains(first) && !first.activeSelf || first.transform.position.x > s.Game.Sun.transform.position.x);
 			}
-			using (Session s = new Session(prefs: SavedAt(51)))
+			using (Session s = new Session(prefs: Session.SavedAt(51)))
 			{
 				int story = s.Game.Controller.GetCurrentStory();
 				Assert.InRange(story, 1, 50);
@@ -165,7 +154,7 @@ namespace Tests
 		[Fact]
 		public void AFallASideHitBeingStuckOrDrowningCostsALifeAndRebuildsTheCheckpoint()
 		{
-			using (Session s = new Session(prefs: SavedAt(6, "i\tlives\t9\n")))
+			using (Session s = new Session(prefs: Session.SavedAt(6, "i\tlives\t9")))
 			{
 				GameController gc = s.Game.Controller;
 				Sun sun = s.Game.Sun;
@@ -190,7 +179,7 @@ namespace Tests
 		[Fact]
 		public void PowerUpsAndZonesActOnTheSun()
 		{
-			using (Session s = new Session(prefs: SavedAt(8)))
+			using (Session s = new Session(prefs: Session.SavedAt(8)))
 			{
 				Sun sun = s.Game.Sun;
 				s.Do("tap", "wait 1", "touch Feather");
@@ -213,7 +202,7 @@ namespace Tests
 				Assert.False(sun.controlled);
 				Assert.Equal(1f, sun.rb.gravityScale);
 			}
-			using (Session s = new Session(prefs: SavedAt(7)))
+			using (Session s = new Session(prefs: Session.SavedAt(7)))
 			{
 				Sun sun = s.Game.Sun;
 				s.Do("tap", "wait 1", "touch SpeedArrowUP");
@@ -223,7 +212,7 @@ namespace Tests
 				s.Do("touch BlockWater", "wait 0.5");
 				Assert.True(sun.rb.velocity.magnitude < 0.5f);
 			}
-			using (Session s = new Session(prefs: SavedAt(26)))
+			using (Session s = new Session(prefs: Session.SavedAt(26)))
 			{
 				Sun sun = s.Game.Sun;
 				s.Do("tap", "wait 1", "touch Back", "wait 2");
@@ -232,7 +221,7 @@ namespace Tests
 				s.Do("wait 8.5");
 				Assert.False(sun.BackOn);
 			}
-			using (Session s = new Session(prefs: SavedAt(48)))
+			using (Session s = new Session(prefs: Session.SavedAt(48)))
 			{
 				Sun sun = s.Game.Sun;
 				s.Do("tap", "wait 1", "touch GlowingBall");
@@ -246,8 +235,8 @@ namespace Tests
 		[Fact]
 		public void StatsCountersAreLoadedCountedAndSaved()
 		{
-			string counts = "i\tBlockTouchCount\t7\ni\tHouseCount\t3\ni\tAntennaCount\t4\ni\tFlyingCount\t5\ni\tHalfpipeCount\t6\n";
-			using (Session s = new Session(prefs: SavedAt(20, counts)))
+			string[] counts = { "i\tBlockTouchCount\t7", "i\tHouseCount\t3", "i\tAntennaCount\t4", "i\tFlyingCount\t5", "i\tHalfpipeCount\t6" };
+			using (Session s = new Session(prefs: Session.SavedAt(20, counts)))
 			{
 				Assert.Equal(4, Stats.antennaCount);
 				s.Do("tap", "wait 20", "touch House1 stack");
@@ -258,7 +247,7 @@ namespace Tests
 				s.Restart();
 				Assert.Equal(new[] { 8, 4, 4, 5, 6 }, new[] { Stats.blockTouchCount, Stats.houseCount, Stats.antennaCount, Stats.flyingCount, Stats.halfpipeCount });
 			}
-			using (Session s = new Session(prefs: SavedAt(35, "i\tHalfpipeCount\t24\n")))
+			using (Session s = new Session(prefs: Session.SavedAt(35, "i\tHalfpipeCount\t24")))
 			{
 				s.Do("tap", "wait 1", "touch HalfPipe TriangleLeft");
 				Assert.Equal(25, Stats.halfpipeCount);
@@ -269,7 +258,7 @@ namespace Tests
 		[Fact]
 		public void HintsSavedAsNotSeenStillShowInALaterSession()
 		{
-			using (Session s = new Session(prefs: SavedAt(5, "i\ttuto_birdControlDone\t0\ni\ttuto_powerFlameDone\t0\n")))
+			using (Session s = new Session(prefs: Session.SavedAt(5, "i\ttuto_birdControlDone\t0", "i\ttuto_powerFlameDone\t0")))
 			{
 				s.Do("tap", "wait 1", "touch Conveyor");
 				Assert.Equal("PowerFlame", Slide(s));

@@ -14,24 +14,12 @@ namespace Tests
 	/// </summary>
 	public class ServicesTests
 	{
-		/// <summary>
-		/// A saved progress at level 2 (no tutorial), with any further prefs lines ("i\tkey\tvalue").
-		/// </summary>
-		static string Level2(params string[] more)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N") + ".prefs");
-			List<string> lines = new List<string> { "i\tFlagCount\t2", "i\tTargetLevel\t2" };
-			lines.AddRange(more);
-			File.WriteAllLines(path, lines);
-			return path;
-		}
-
 		static bool Shown(string path) { return GameObject.Find(path) != null; }
 
 		[Fact]
 		public void EachClientShowsItsSettingsAndAnUnknownClientQuits()
 		{
-			using (Session s = new Session("dorsalio", SystemLanguage.ChineseSimplified, prefs: Level2()))
+			using (Session s = new Session("dorsalio", SystemLanguage.ChineseSimplified, prefs: Session.SavedAt(2)))
 			{
 				Assert.Contains(s.Output, l => l.StartsWith("[text] Canvas/client_DORSALIO/Healthy: 健康游戏忠告"));
 				Assert.Contains("[text] Canvas/Suns: 3/3", s.Output);
@@ -44,7 +32,7 @@ namespace Tests
 				s.Do("press /Canvas/DeleteProgression/Continu", "wait 5", "press IapWorldIcon", "press /Canvas/WorldIAP/IAP1", "wait 2");
 				Assert.True(s.Logged("Store: purchase of " + new DORSALIOClient().GetAndroidPublisherId() + ".iap.item4 started"));
 			}
-			using (Session s = new Session("dorsalio-ly", prefs: Level2()))
+			using (Session s = new Session("dorsalio-ly", prefs: Session.SavedAt(2)))
 			{
 				Assert.True(s.Logged("[text] Canvas/client_DORSALIO/Healthy: "));
 				Assert.False(Shown("/Canvas/Suns"));
@@ -93,7 +81,7 @@ namespace Tests
 		[Fact]
 		public void EscapeAsksBeforeQuittingAndPauseAndQuitSaveTheGame()
 		{
-			using (Session s = new Session(prefs: Level2("i\tlives\t2", "f\tlifeRestoreTimeCurrent\t20")))
+			using (Session s = new Session(prefs: Session.SavedAt(2, "i\tlives\t2", "f\tlifeRestoreTimeCurrent\t20")))
 			{
 				Assert.Contains("[text] Canvas/Suns: 2/3", s.Output);
 				s.Do("wait " + (s.Game.Controller.lifeRestoreTimeCurrent - 0.5f).ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -122,7 +110,7 @@ namespace Tests
 		[Fact]
 		public void ARestartReportsTheScoresAndTheMenuShowsTheLeaderboard()
 		{
-			using (Session s = new Session(prefs: Level2()))
+			using (Session s = new Session(prefs: Session.SavedAt(2)))
 			{
 				s.Do("tap", "wait 1", "touch", "fall", "wait 8");
 				Assert.True(s.Logged("Social: score 1 reported to YOUR_LEADERBOARD_TOP_BOUNCERS_ID"));
@@ -136,7 +124,7 @@ namespace Tests
 		[Fact]
 		public void TheSocialPanelOpensTheClientLinksAndThePanelsCloseWithTheMenu()
 		{
-			using (Session s = new Session(prefs: Level2()))
+			using (Session s = new Session(prefs: Session.SavedAt(2)))
 			{
 				s.Do("wait 5", "press FlagButton", "press /Canvas/DeleteProgression/Social",
 					"press /Canvas/SocialMediaPanel/Face", "press /Canvas/SocialMediaPanel/Insta", "press /Canvas/SocialMediaPanel/Twit");
@@ -154,7 +142,7 @@ namespace Tests
 		[Fact]
 		public void TheDebugLogPostsWhenEnabledAndLogsTheResult()
 		{
-			using (Session s = new Session(prefs: Level2()))
+			using (Session s = new Session(prefs: Session.SavedAt(2)))
 			{
 				GameObject.Find("GameController").GetComponent<NetworkHttp>().enabled = true;
 				s.Do("wait 5", "press FlagButton", "press /Canvas/DeleteProgression/DeleteProg");

@@ -56,6 +56,19 @@ namespace Tests
 			foreach (string c in commands) Game.Command(c);
 		}
 
+		/// <summary>
+		/// A saved progress at a level (and the other prefs lines given), so that a session starts
+		/// there.
+		/// </summary>
+		public static string SavedAt(int level, params string[] more)
+		{
+			string path = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+			List<string> lines = new List<string> { "i\tFlagCount\t" + level, "i\tTargetLevel\t" + level };
+			lines.AddRange(more);
+			File.WriteAllLines(path, lines);
+			return path;
+		}
+
 		public bool Logged(string fragment) { return Output.Exists(l => l.Contains(fragment)); }
 
 		public void Dispose()

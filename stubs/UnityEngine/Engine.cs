@@ -149,8 +149,6 @@ namespace UnityEngine
 			return m;
 		}
 
-		internal static bool HasMessage(MonoBehaviour mb, string name) { return FindMessage(mb.GetType(), name) != null; }
-
 		/// <summary>
 		/// Calls a message; an exception is logged and play goes on, as in Unity.
 		/// </summary>
@@ -258,11 +256,6 @@ namespace UnityEngine
 			}
 			foreach (Transform child in go.transform.children.ToArray())
 				if (child.owner.activeSelfFlag) SleepTree(child.owner);
-		}
-
-		internal static void ActivationChanged(GameObject go, bool wasActive)
-		{
-			HierarchyActivationChanged(go, wasActive);
 		}
 
 		internal static void HierarchyActivationChanged(GameObject go, bool wasActive)
@@ -771,7 +764,7 @@ namespace UnityEngine
 			foreach (Animator a in animators.ToArray()) a.Step();
 			foreach (AudioSource s in audioSources.ToArray()) s.Step(Time.unscaledDeltaTime);
 			ForEachStarted("LateUpdate");
-			ResumeCoroutines(r => r.wait is WaitForEndOfFrame && r.waitFrame < frame + 1);
+			ResumeCoroutines(r => r.wait is WaitForEndOfFrame);
 			ForEachStarted("OnGUI");
 			ProcessDestroys();
 			Input.EndFrame();

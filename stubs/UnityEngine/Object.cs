@@ -195,7 +195,7 @@ namespace UnityEngine
 			if (activeSelfFlag == value) return;
 			bool wasActive = activeInHierarchy;
 			activeSelfFlag = value;
-			Engine.ActivationChanged(this, wasActive);
+			Engine.HierarchyActivationChanged(this, wasActive);
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
