@@ -36,8 +36,9 @@ namespace Tests
 				Assert.Contains("[text] Canvas/DeleteProgression/Replay/CheckpointNumber: 4", s.Output);
 				Assert.Contains("[image] Canvas/DeleteProgression/Replay/ButtonRight: RGBA(1.000, 1.000, 1.000, 1.000)", s.Output);
 
-				s.Do("press " + Menu + "Replay/ButtonSave", "wait 8", "pause");
+				s.Do("press " + Menu + "Replay/ButtonSave", "wait 8", "tap", "wait 2", "touch Block", "pause");
 				Assert.Contains("[text] Canvas/FlagProgression: 4/5", s.Output);
+				Assert.False(s.Game.Controller.soundManager.EffectsAS.isPlaying);
 				Assert.Equal(4, PlayerPrefs.GetInt("TargetLevel"));
 				Assert.Equal(2, PlayerPrefs.GetInt("SoundOff"));
 				Assert.Equal(2, PlayerPrefs.GetInt("MusicOff"));

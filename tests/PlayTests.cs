@@ -81,8 +81,12 @@ namespace Tests
 		{
 			using (Session s = new Session(prefs: Session.SavedAt(26)))
 			{
-				s.Do("tap", "wait 2", "touch Block");
+				AudioSource effects = s.Game.Controller.soundManager.EffectsAS;
+				s.Do("tap", "wait 2");
+				Assert.False(effects.isPlaying);
+				s.Do("touch Block");
 				Assert.EndsWith("block state 1", s.Output.Find(l => l.StartsWith("touch: the sun lands on Block")));
+				Assert.True(effects.isPlaying);
 				Assert.Contains("[text] Canvas/Bounces: 1", s.Output);
 				Assert.Contains("[shown] Canvas/ControlButton", s.Output);
 				Assert.Equal(1, Stats.blockTouchCount);

@@ -234,9 +234,9 @@ namespace UnityEngine
 		public bool playOnAwake = true;
 		public float time;
 		internal bool playing, paused;
-		internal AudioClip lastOneShot;
+		float oneShotTime;
 
-		public bool isPlaying { get { return playing; } }
+		public bool isPlaying { get { return playing || oneShotTime > 0f; } }
 
 		public void Play()
 		{
@@ -249,7 +249,7 @@ namespace UnityEngine
 		public void Stop() { playing = paused = false; time = 0f; }
 		public void Pause() { if (playing) paused = true; playing = false; }
 		public void UnPause() { if (paused) playing = true; paused = false; }
-		public void PlayOneShot(AudioClip c) { lastOneShot = c; }
+		public void PlayOneShot(AudioClip c) { if (c != null) oneShotTime = Mathf.Max(oneShotTime, c.length); }
 
 		internal override void EngineEnable()
 		{
@@ -260,6 +260,7 @@ namespace UnityEngine
 
 		internal void Step(float dt)
 		{
+			oneShotTime -= dt * pitch;
 			if (!playing || destroyed) return;
 			time += dt * pitch;
 			if (!loop && clip != null && time >= clip.length) { playing = false; time = 0f; }
