@@ -14,16 +14,26 @@ namespace Start
 		static Sprite blankSprite;
 
 		/// <summary>
-		/// A blank sprite of one pixel at 100 pixels per unit: 0.01 x 0.01 world units at scale 1.
+		/// The blank sprite that the renderers share.
 		/// </summary>
 		public static Sprite BlankSprite
 		{
 			get
 			{
 				if (blankSprite == null)
-					blankSprite = UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100f);
+					blankSprite = NewSprite();
 				return blankSprite;
 			}
+		}
+
+		/// <summary>
+		/// A blank sprite of one pixel at 100 pixels per unit: 0.01 x 0.01 world units at scale 1.
+		/// </summary>
+		public static Sprite NewSprite(string name = "")
+		{
+			Sprite s = UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100f);
+			s.name = name;
+			return s;
 		}
 
 		/// <summary>

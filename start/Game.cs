@@ -275,9 +275,8 @@ namespace Start
 		/// </summary>
 		BlockBase FindBlockAhead(float x, string type)
 		{
-			BlockMachine bm = GameObject.Find("BlockMachine").GetComponent<BlockMachine>();
-			List<IBlock> blocks = new List<IBlock>((List<IBlock>)Field(bm, "blocks"));
-			if (type != null) blocks.AddRange((List<IBlock>)Field(bm, "floatingBlocks"));
+			List<IBlock> blocks = new List<IBlock>(Blocks("blocks"));
+			if (type != null) blocks.AddRange(Blocks("floatingBlocks"));
 			BlockBase best = null;
 			float bestX = float.MaxValue;
 			foreach (IBlock ib in blocks)
@@ -295,9 +294,13 @@ namespace Start
 			return best;
 		}
 
-		static object Field(object o, string name)
+		/// <summary>
+		/// One of BlockMachine's lists of the blocks in play: "blocks" (the ground) or "floatingBlocks".
+		/// </summary>
+		public static List<IBlock> Blocks(string list)
 		{
-			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+			BlockMachine bm = GameObject.Find("BlockMachine").GetComponent<BlockMachine>();
+			return (List<IBlock>)typeof(BlockMachine).GetField(list, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bm);
 		}
 
 		/// <summary>
@@ -401,7 +404,7 @@ namespace Start
 				string now = (sun.GetComponent<Rigidbody2D>().isKinematic ? "held" : "flying") + " at x=" + Mathf.Round(p.x) + " y=" + Mathf.Round(p.y);
 				if (now != sunState) Host.Output("[sun] " + now);
 				sunState = now;
-				List<IBlock> blocks = (List<IBlock>)Field(machine.GetComponent<BlockMachine>(), "blocks");
+				List<IBlock> blocks = Blocks("blocks");
 				if (blocks.Count == 0) return;
 				string reach = blocks.Count + " ground blocks from x=" + Mathf.Round(blocks[0].GetPosition().x) + " to x=" + Mathf.Round(blocks[blocks.Count - 1].GetPosition().x);
 				if (reach != world) Host.Output("[world] " + reach);

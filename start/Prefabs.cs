@@ -366,8 +366,7 @@ namespace Start
 			// GlowingBall: SetScale gives Main the covered width / 100, so the ball is 1 unit
 			// wide at scale 1; a wider trigger field pushes the sun away.
 			r = Root("GlowingBall", typeof(GlowingBall));
-			m = Animated(Node("Main", r));
-			Sprite(m);
+			m = Animated(Pic("Main", r));
 			m.AddComponent<CircleCollider2D>().radius = 0.5f;
 			m.layer = BlockLayer;
 			Particles("Explosion", m);

@@ -103,10 +103,8 @@ namespace Start
 			gc.SocialMediaPanel = ui.socialPanel;
 			gc.dorsalioMap = ui.map;
 			gc.startsong = Clip("startsong");
-			gc.OnSound = UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100f);
-			gc.OnSound.name = "SoundOn";
-			gc.OffSound = UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100f);
-			gc.OffSound.name = "SoundOff";
+			gc.OnSound = NewSprite("SoundOn");
+			gc.OffSound = NewSprite("SoundOff");
 			foreach (string toggle in new[] { "Music/ButtonMusic", "Sounds/ButtonSounds" })
 				ui.menu.transform.Find(toggle).GetComponent<Image>().sprite = gc.OnSound;
 			gc.GrayArrowColor = new Color(0.5f, 0.5f, 0.5f, 1f);

@@ -20,7 +20,7 @@ public static class LeanTween
 		Vector3 from = default(Vector3);
 		return Add(gameObject, time,
 			() => from = tr.position,
-			t => tr.position = new Vector3(Lerp(from.x, to.x, t), Lerp(from.y, to.y, t), Lerp(from.z, to.z, t)));
+			t => tr.position = Vector3.Lerp(from, to, t));
 	}
 
 	public static LTDescr moveX(GameObject gameObject, float to, float time)
@@ -48,7 +48,7 @@ public static class LeanTween
 		Color from = to;
 		return Add(gameObject, time,
 			() => { if (ren != null) from = ren.color; },
-			t => { if (ren != null) ren.color = LerpColor(from, to, t); });
+			t => { if (ren != null) ren.color = Color.Lerp(from, to, t); });
 	}
 
 	// Fades the alpha of the Text on the given object.
@@ -76,11 +76,6 @@ public static class LeanTween
 	static float Lerp(float a, float b, float t)
 	{
 		return a + (b - a) * t;
-	}
-
-	static Color LerpColor(Color a, Color b, float t)
-	{
-		return new Color(Lerp(a.r, b.r, t), Lerp(a.g, b.g, t), Lerp(a.b, b.b, t), Lerp(a.a, b.a, t));
 	}
 }
 

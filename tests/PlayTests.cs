@@ -4,6 +4,7 @@ using System.Reflection;
 using StandIn;
 using UnityEngine;
 using Xunit;
+using static Start.Game;
 
 namespace Tests
 {
@@ -13,12 +14,6 @@ namespace Tests
 	/// </summary>
 	public class PlayTests
 	{
-		static List<IBlock> Blocks(string list)
-		{
-			BlockMachine bm = GameObject.Find("BlockMachine").GetComponent<BlockMachine>();
-			return (List<IBlock>)typeof(BlockMachine).GetField(list, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bm);
-		}
-
 		static string Slide(Session s) { return s.Game.Controller.tutorial.currentTextBox.name; }
 
 		[Fact]
