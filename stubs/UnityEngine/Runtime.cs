@@ -237,7 +237,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Objects the host registers under a path, and text files under Resources/ next to the program.
+	/// Objects the host registers under a path, and text files under Resources/ next to the program,
+	/// each read once.
 	/// </summary>
 	public static class Resources
 	{
@@ -251,7 +252,7 @@ namespace UnityEngine
 			if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
 			{
 				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
-				if (File.Exists(file)) return new TextAsset(File.ReadAllText(file));
+				if (File.Exists(file)) return registered[path] = new TextAsset(File.ReadAllText(file));
 			}
 			return null;
 		}
