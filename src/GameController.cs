@@ -279,6 +279,7 @@ public class GameController : MonoBehaviour {
 		SaveFlagTouchedCount ();
 		Stats.Save ();
 		SaveAudioPrefs();
+		SaveTutorialPrefs ();
 	}
 
 	public void SetLastLevelStory()	{

@@ -19,6 +19,7 @@ namespace Start
 		public string Manufacturer = "Generic";
 		public bool Internet = true;
 		public string ForceLanguage = string.Empty;
+		public bool DebugLog;
 		public string PrefsPath = Path.Combine(AppContext.BaseDirectory, "player.prefs");
 		public int? Seed;
 	}
@@ -99,6 +100,8 @@ namespace Start
 			string[] args = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (args.Length == 0) return !Quit;
 			Host.Output("> " + line.Trim());
+			Host.SoundStarted = clip => Host.Output("[sound] " + clip.name);
+			Host.EffectChanged = (ps, on) => { if (ps.transform.root.name == "CircleSun") Host.Output("[effect] " + Screen.Path(ps.transform) + (on ? " on" : " off")); };
 			switch (args[0].ToLowerInvariant())
 			{
 				case "tap": Tap(args); break;
@@ -114,6 +117,8 @@ namespace Start
 				case "quit": Host.Quit(); break;
 				default: Host.Output("unknown command: " + args[0]); break;
 			}
+			Host.SoundStarted = null;
+			Host.EffectChanged = null;
 			screen.Report();
 			if (Quit) Host.Output("[the game has quit]");
 			return !Quit;
@@ -194,6 +199,17 @@ namespace Start
 			Host.PointerOverUI = false;
 		}
 
+		/// <summary>
+		/// The sun cannot be moved: the game is paused or the sun is held; says so.
+		/// </summary>
+		bool SunStill()
+		{
+			if (UnityEngine.Time.timeScale == 0f) Host.Output("the game is paused: the sun does not move");
+			else if (Sun.rb.isKinematic) Host.Output("the sun is held: it does not move");
+			else return false;
+			return true;
+		}
+
 		void CloseTriggers()
 		{
 			foreach (KeyValuePair<Collider2D, Collider2D> t in openTriggers) Host.EndTrigger(t.Key, t.Value);
@@ -214,7 +230,7 @@ namespace Start
 			bool side = false;
 			for (int i = 1; i < args.Length; i++)
 				if (args[i] == "side") side = true; else if (type == null) type = args[i]; else part = args[i];
-			if (UnityEngine.Time.timeScale == 0f) { Host.Output("the game is paused: the sun does not move"); return; }
+			if (SunStill()) return;
 			Sun sun = Sun;
 			Collider2D sunColl = sun.transform.Find("BounceTrigger").GetComponent<Collider2D>();
 			BlockBase block = FindBlockAhead(sun.transform.position.x, type);
@@ -308,7 +324,7 @@ namespace Start
 		/// </summary>
 		void Fall()
 		{
-			if (UnityEngine.Time.timeScale == 0f) { Host.Output("the game is paused: the sun does not move"); return; }
+			if (SunStill()) return;
 			CloseTriggers();
 			Sun sun = Sun;
 			Collider2D sunColl = sun.transform.Find("BounceTrigger").GetComponent<Collider2D>();
@@ -424,7 +440,7 @@ namespace Start
 					foreach (Transform child in t) Walk(child, depth + 1, into);
 			}
 
-			static string Path(Transform t)
+			public static string Path(Transform t)
 			{
 				return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 			}

@@ -11,7 +11,7 @@ namespace Start
 	public static class Program
 	{
 		const string Usage = "usage: start [--client generic|dorsalio|dorsalio-huawei|dorsalio-ly] [--language English|ChineseSimplified|ChineseTraditional|...]"
-			+ " [--force-language CODE] [--manufacturer NAME] [--internet on|off] [--prefs FILE] [--seed N]";
+			+ " [--force-language CODE] [--debug-log on|off] [--manufacturer NAME] [--internet on|off] [--prefs FILE] [--seed N]";
 
 		public static int Main(string[] args)
 		{
@@ -30,6 +30,7 @@ namespace Start
 						options.Language = language; i++;
 						break;
 					case "--force-language": options.ForceLanguage = value; i++; break;
+					case "--debug-log": options.DebugLog = value == "on"; i++; break;
 					case "--manufacturer": options.Manufacturer = value; i++; break;
 					case "--internet": options.Internet = value != "off"; i++; break;
 					case "--prefs": options.PrefsPath = value; i++; break;

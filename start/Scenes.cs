@@ -100,6 +100,7 @@ namespace Start
 			GameController gc = gcObject.AddComponent<GameController>();
 			gc.poolPrefab = prefabs.Pool;
 			gc.forceLanguage = options.ForceLanguage;
+			gcObject.GetComponent<NetworkHttp>().enabled = options.DebugLog;
 			gc.SocialMediaPanel = ui.socialPanel;
 			gc.dorsalioMap = ui.map;
 			gc.startsong = Clip("startsong");

@@ -67,6 +67,10 @@ namespace Tests
 				Assert.False(sun.sunPs.isPlaying);
 				s.Do("hold 0.1");
 				Assert.False(sun.BigFlame.isPlaying || sound.SunPowerFlameAS.isPlaying || sound.FlameAS.isPlaying);
+				s.Do("hold 1 hard");
+				Assert.Contains("[effect] CircleSun/BigFlame on", s.Output);
+				Assert.Contains("[sound] PowerFlameSound", s.Output);
+				Assert.Contains("[effect] CircleSun/BigFlame off", s.Output);
 				Assert.Empty(Host.Errors);
 			}
 		}
@@ -77,6 +81,8 @@ namespace Tests
 			using (Session s = new Session(prefs: Session.SavedAt(26)))
 			{
 				AudioSource effects = s.Game.Controller.soundManager.EffectsAS;
+				s.Do("touch Block", "fall");
+				Assert.Equal(new[] { "> touch Block", "the sun is held: it does not move", "> fall", "the sun is held: it does not move" }, s.Output);
 				s.Do("tap", "wait 2");
 				Assert.False(effects.isPlaying);
 				s.Do("touch Block");
@@ -255,12 +261,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void HintsSavedAsNotSeenStillShowInALaterSession()
+		public void HintsSavedAsNotSeenStillShowAndASeenOneDoesNotComeBackAtTheNextStart()
 		{
 			using (Session s = new Session(prefs: Session.SavedAt(5, "i\ttuto_birdControlDone\t0", "i\ttuto_powerFlameDone\t0")))
 			{
 				s.Do("tap", "wait 1", "touch Conveyor");
 				Assert.Equal("PowerFlame", Slide(s));
+				s.Do("hold 1 hard");
+				s.Restart();
+				s.Do("tap", "wait 1", "touch Conveyor");
+				Assert.False(s.Logged("PowerFlame/Text1"));
 			}
 		}
 

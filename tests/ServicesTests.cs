@@ -140,17 +140,15 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheDebugLogPostsWhenEnabledAndLogsTheResult()
+		public void TheDebugLogPostsOnlyWhenEnabledAndLogsTheResult()
 		{
-			using (Session s = new Session(prefs: Session.SavedAt(2)))
+			using (Session s = new Session(internet: false, prefs: Session.SavedAt(2)))
 			{
-				GameObject.Find("GameController").GetComponent<NetworkHttp>().enabled = true;
 				s.Do("wait 5", "press FlagButton", "press /Canvas/DeleteProgression/DeleteProg");
-				for (int i = 0; i < 200 && !s.Logged("WWW "); i++)
-				{
-					Thread.Sleep(50);
-					s.Game.Command("wait 0.1");
-				}
+				Assert.False(s.Logged("WWW "));
+				s.Options.DebugLog = true;
+				s.Restart();
+				s.Do("press FlagButton", "press /Canvas/DeleteProgression/DeleteProg");
 				Assert.True(s.Logged("WWW Error: "));
 			}
 		}

@@ -21,6 +21,11 @@ namespace StandIn
 		public static Action<string> Output = Console.WriteLine;
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static Action<string> SceneLoading;
+		/// <summary>
+		/// Told when a source starts a sound, and when a particle system starts or stops.
+		/// </summary>
+		public static Action<AudioClip> SoundStarted;
+		public static Action<ParticleSystem, bool> EffectChanged;
 
 		static readonly Dictionary<FieldInfo, object> staticsAtStart = new Dictionary<FieldInfo, object>();
 		static readonly List<Action> later = new List<Action>();

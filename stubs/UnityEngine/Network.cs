@@ -13,7 +13,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// GET without a form, POST with one; done when the answer or the error has come.
+	/// GET without a form, POST with one; done when the answer or the error has come. With the
+	/// host's internet off it fails at once.
 	/// </summary>
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
@@ -24,8 +25,8 @@ namespace UnityEngine
 		public WWW(string url, WWWForm form)
 		{
 			this.url = url;
-			request = form == null
-				? client.GetStringAsync(url)
+			request = !StandIn.Host.Internet ? Task.FromException<string>(new HttpRequestException("no internet connection"))
+				: form == null ? client.GetStringAsync(url)
 				: Post(url, form);
 		}
 

@@ -111,8 +111,14 @@ namespace UnityEngine
 		public ShapeModule shape { get { return new ShapeModule { system = this }; } }
 		public bool isPlaying { get { return playing; } }
 
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+		public void Play() { Change(true); }
+		public void Stop() { Change(false); }
+
+		void Change(bool play)
+		{
+			if (play != playing && StandIn.Host.EffectChanged != null) StandIn.Host.EffectChanged(this, play);
+			playing = play;
+		}
 		public void Clear() { particles.Clear(); }
 
 		public void Emit(int count)
@@ -244,12 +250,18 @@ namespace UnityEngine
 			playing = true;
 			paused = false;
 			time = 0f;
+			if (StandIn.Host.SoundStarted != null) StandIn.Host.SoundStarted(clip);
 		}
 
 		public void Stop() { playing = paused = false; time = 0f; }
 		public void Pause() { if (playing) paused = true; playing = false; }
 		public void UnPause() { if (paused) playing = true; paused = false; }
-		public void PlayOneShot(AudioClip c) { if (c != null) oneShotTime = Mathf.Max(oneShotTime, c.length); }
+		public void PlayOneShot(AudioClip c)
+		{
+			if (c == null) return;
+			oneShotTime = Mathf.Max(oneShotTime, c.length);
+			if (StandIn.Host.SoundStarted != null) StandIn.Host.SoundStarted(c);
+		}
 
 		internal override void EngineEnable()
 		{

@@ -165,7 +165,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Kept in the file whose path the host sets, so progress survives a restart; Save writes it.
+	/// Kept in the file whose path the host sets, so progress survives a restart; Save writes it,
+	/// making its folder when needed.
 	/// </summary>
 	public static class PlayerPrefs
 	{
@@ -203,6 +204,7 @@ namespace UnityEngine
 		{
 			string path = StandIn.Host.PrefsPath;
 			if (path == null) return;
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, object> kv in Values)
 			{
