@@ -8,11 +8,11 @@ using static Start.Build;
 namespace Start
 {
 	/// <summary>
-	/// The prefab assets the editor would hold (shared/notes/scene.md 5): one block prefab for every
+	/// The prefab assets the editor would hold: one block prefab for every
 	/// type string of GameStory.cs plus BigBlock, each named exactly as its type, and the Flag,
 	/// BlackGhost, the two city backgrounds and the BlockPool prefab. Each hierarchy holds only what
 	/// the scripts look up (Find paths, child indices, components) and the inspector values they
-	/// dereference; art is blank. Sizes follow scene.md 0.10: a block's Main is 0.01 x 0.01 units at
+	/// dereference; art is blank. A block's Main is 0.01 x 0.01 units at
 	/// scale 1 and the scripts scale it to the block's width and height.
 	/// </summary>
 	public sealed class Prefabs

@@ -8,8 +8,8 @@ using static Start.Build;
 namespace Start
 {
 	/// <summary>
-	/// The two scenes of the game, built in code in the order the scripts' Awake and Start need
-	/// (shared/notes/scene.md 0.2): the loader first, then the main scene LightGiftMain.
+	/// The two scenes of the game, built in code in the order the scripts' Awake and Start need:
+	/// the loader first, then the main scene LightGiftMain.
 	/// </summary>
 	public static class Scenes
 	{
@@ -206,8 +206,7 @@ namespace Start
 			public Tutorial tutorial;
 
 			/// <summary>
-			/// The onClick listeners the editor would have wired, by the handlers' names
-			/// (shared/notes/jobs.md 1c).
+			/// The onClick listeners the editor would have wired, by the handlers' names.
 			/// </summary>
 			public void WireButtons(GameController gc, Purchaser purchaser)
 			{

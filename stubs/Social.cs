@@ -34,9 +34,13 @@ namespace UnityEngine
 			}
 		}
 
-		// Keeps the best score of each board.
+		// Keeps the best score of each board; nothing is kept unless the local player has signed in.
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
+			if (!localUser.authenticated) {
+				callback(false);
+				return;
+			}
 			if (bestScores == null) {
 				bestScores = new Dictionary<string, long>();
 			}
@@ -50,6 +54,10 @@ namespace UnityEngine
 
 		public static void ReportProgress(string achievementId, double progress, Action<bool> callback)
 		{
+			if (!localUser.authenticated) {
+				callback(false);
+				return;
+			}
 			if (achievements == null) {
 				achievements = new Dictionary<string, double>();
 			}

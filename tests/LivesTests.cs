@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Issue 7: lives that come back over time, the out-of-lives ad window and the checkpoint ad gate.
+	/// Lives that come back over time, the out-of-lives ad window and the checkpoint ad gate.
 	/// </summary>
 	public class LivesTests
 	{

@@ -9,7 +9,7 @@ using static Tests.LivesTests;
 namespace Tests
 {
 	/// <summary>
-	/// Issue 8: the settings menu, the shop, the promo, the full version and the rate window.
+	/// The settings menu, the shop, the promo, the full version and the rate window.
 	/// </summary>
 	public class MenuTests : IDisposable
 	{

@@ -10,7 +10,7 @@ namespace Tests
 {
 	/// <summary>
 	/// Playing: the tutorial, launch and flight, bounces, checkpoints, level generation, death and
-	/// restart, power-ups and the stats counters (jobs 4-9, 13, 23).
+	/// restart, power-ups and the stats counters.
 	/// </summary>
 	public class PlayTests
 	{

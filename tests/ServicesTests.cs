@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Daltara.Stickers;
-using SmartLocalization;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -66,15 +65,19 @@ namespace Tests
 		[Fact]
 		public void AForcedLanguageWinsAndAnUnsupportedDeviceGetsTheClientDefaultFiltered()
 		{
+			const string Continue = "[text] Canvas/DeleteProgression/Continu/Text: ";
 			using (Session s = new Session("dorsalio", SystemLanguage.French))
 			{
-				Assert.Equal("zh-CHS", LanguageManager.Instance.loadedLanguage);
+				s.Do("press FlagButton");
+				Assert.Contains(Continue + "继续", s.Output);
 				s.Options.Client = "generic";
 				s.Restart();
-				Assert.Equal("en", LanguageManager.Instance.loadedLanguage);
+				s.Do("press FlagButton");
+				Assert.Contains(Continue + "Continue", s.Output);
 				s.Options.ForceLanguage = "zh-CHT";
 				s.Restart();
-				Assert.Equal("zh-CHT", LanguageManager.Instance.loadedLanguage);
+				s.Do("press FlagButton");
+				Assert.Contains(Continue + "繼續", s.Output);
 			}
 		}
 
