@@ -13,10 +13,10 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// GET without a form, POST with one; done when the answer or the error has come. With the
-	/// host's internet off it fails at once.
+	/// A POST of the form; done when the answer or the error has come. With the host's internet
+	/// off it fails at once.
 	/// </summary>
-	public class WWW : CustomYieldInstruction, IDisposable
+	public class WWW : CustomYieldInstruction
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<string> request;
@@ -24,10 +24,8 @@ namespace UnityEngine
 
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
-			request = !StandIn.Host.Internet ? Task.FromException<string>(new HttpRequestException("no internet connection"))
-				: form == null ? client.GetStringAsync(url)
-				: Post(url, form);
+			request = StandIn.Host.Internet ? Post(url, form)
+				: Task.FromException<string>(new HttpRequestException("no internet connection"));
 		}
 
 		static async Task<string> Post(string url, WWWForm form)
@@ -36,8 +34,6 @@ namespace UnityEngine
 			response.EnsureSuccessStatusCode();
 			return await response.Content.ReadAsStringAsync();
 		}
-
-		public string url { get; private set; }
 
 		public bool isDone
 		{
@@ -54,6 +50,5 @@ namespace UnityEngine
 		public string error { get { return isDone ? errorText : null; } }
 		public string text { get { return isDone ? body ?? "" : ""; } }
 		public override bool keepWaiting { get { return !isDone; } }
-		public void Dispose() { }
 	}
 }
