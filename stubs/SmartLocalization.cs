@@ -23,16 +23,9 @@ namespace SmartLocalization
 		static LanguageManager instance;
 
 		static Dictionary<string, string> IsoCodes = new Dictionary<string, string> {
-			{ "Afrikaans", "af" }, { "Arabic", "ar" }, { "Basque", "eu" }, { "Belarusian", "be" },
-			{ "Bulgarian", "bg" }, { "Catalan", "ca" }, { "Chinese", "zh-CHS" }, { "ChineseSimplified", "zh-CHS" },
-			{ "ChineseTraditional", "zh-CHT" }, { "Czech", "cs" }, { "Danish", "da" }, { "Dutch", "nl" },
-			{ "English", "en" }, { "Estonian", "et" }, { "Faroese", "fo" }, { "Finnish", "fi" }, { "French", "fr" },
-			{ "German", "de" }, { "Greek", "el" }, { "Hebrew", "he" }, { "Hungarian", "hu" }, { "Icelandic", "is" },
-			{ "Indonesian", "id" }, { "Italian", "it" }, { "Japanese", "ja" }, { "Korean", "ko" }, { "Latvian", "lv" },
-			{ "Lithuanian", "lt" }, { "Norwegian", "no" }, { "Polish", "pl" }, { "Portuguese", "pt" },
-			{ "Romanian", "ro" }, { "Russian", "ru" }, { "SerboCroatian", "sh" }, { "Slovak", "sk" },
-			{ "Slovenian", "sl" }, { "Spanish", "es" }, { "Swedish", "sv" }, { "Thai", "th" }, { "Turkish", "tr" },
-			{ "Ukrainian", "uk" }, { "Vietnamese", "vi" }
+			{ "Chinese", "zh-CHS" }, { "ChineseSimplified", "zh-CHS" },
+			{ "ChineseTraditional", "zh-CHT" },
+			{ "English", "en" }
 		};
 
 		Dictionary<string, string> texts = new Dictionary<string, string>();

@@ -73,8 +73,6 @@ namespace StandIn
 		/// </summary>
 		public static void LoadScene(string name) { Engine.LoadSceneNow(name); }
 
-		public static string ActiveScene { get { return Engine.activeSceneName; } }
-
 		/// <summary>
 		/// Objects made inside this scope are prefab assets: no scene, no messages, not found by Find.
 		/// </summary>

@@ -25,7 +25,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		protected readonly string className;
 
@@ -52,9 +52,6 @@ namespace UnityEngine
 			else if (className.EndsWith(".lysdk.Main") && methodName == "Pay")
 				StandIn.Host.SendLater("GameController", "LYOnPayResult", "CODE_PAY_FAIL");
 		}
-
-		public void Call(string methodName, params object[] args) { CallStatic(methodName, args); }
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

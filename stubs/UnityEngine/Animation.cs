@@ -3,14 +3,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullingApplyBoundsUpdate = 1, CullCompletely = 2 }
-	public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+	public enum AnimatorCullingMode { AlwaysAnimate = 0, CullingApplyBoundsUpdate = 1, CullCompletely = 2 }
+	public enum AnimatorUpdateMode { Normal, UnscaledTime }
 
 	public sealed class AnimationEvent
 	{
 		public float time;
 		public string functionName;
-		public string stringParameter;
 	}
 
 	public class AnimationClip : Object
@@ -54,7 +53,6 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		internal string state;
-		internal float timeInState, clipLength;
 
 		public bool IsName(string name) { return state == name; }
 	}
@@ -70,9 +68,7 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public AnimatorCullingMode cullingMode;
 		public AnimatorUpdateMode updateMode;
-		public float speed = 1f;
 		internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		internal Dictionary<string, float> floats = new Dictionary<string, float>();
 		Dictionary<int, Layer> layers = new Dictionary<int, Layer>();
 
 		Layer GetLayer(int index)
@@ -89,7 +85,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void Play(string stateName) { Play(stateName, -1, 0f); }
 		public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
 
 		public void Play(string stateName, int layer, float normalizedTime)
@@ -102,13 +97,12 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
-		public void SetFloat(string name, float value) { floats[name] = value; }
+		public void SetFloat(string name, float value) { }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			Layer l = GetLayer(layerIndex);
-			AnimationClip c = ClipOf(l.state);
-			return new AnimatorStateInfo { state = l.state, timeInState = l.time, clipLength = c != null ? c.length : 0f };
+			return new AnimatorStateInfo { state = l.state };
 		}
 
 		/// <summary>
@@ -128,7 +122,6 @@ namespace UnityEngine
 			a.runtimeAnimatorController = runtimeAnimatorController;
 			a.cullingMode = cullingMode;
 			a.updateMode = updateMode;
-			a.speed = speed;
 		}
 
 		/// <summary>
@@ -137,7 +130,7 @@ namespace UnityEngine
 		internal void Step()
 		{
 			if (destroyed || !isActiveAndEnabled || !owner.InScene) return;
-			float dt = (updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * speed;
+			float dt = updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime;
 			foreach (KeyValuePair<int, Layer> pair in new List<KeyValuePair<int, Layer>>(layers))
 			{
 				Layer l = pair.Value;
@@ -158,8 +151,7 @@ namespace UnityEngine
 				foreach (AnimationEvent e in clip.clipEvents.ToArray())
 				{
 					if (!(e.time > before || (before == 0f && e.time == 0f)) || e.time > l.time) continue;
-					object arg = e.stringParameter;
-					if (!Engine.SendMessage(owner, e.functionName, arg))
+					if (!Engine.SendMessage(owner, e.functionName, null))
 						Debug.LogError("AnimationEvent '" + e.functionName + "' on animation '" + state + "' has no receiver!");
 					if (destroyed || !isActiveAndEnabled || l.state != state) break;
 				}

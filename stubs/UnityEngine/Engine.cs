@@ -18,7 +18,6 @@ namespace UnityEngine
 
 		static int sceneCounter = 1;
 		internal static int activeScene = 2;
-		internal static string activeSceneName = "";
 		internal static int prefabDepth;
 		static int lifecycleSuspended;
 
@@ -49,7 +48,7 @@ namespace UnityEngine
 			bodies.Clear(); animators.Clear(); audioSources.Clear(); cameras.Clear(); colliders.Clear();
 			sceneBuilders.Clear(); sceneLoads.Clear(); pendingDestroy.Clear();
 			coroutines.Clear(); invokes.Clear(); contacts.Clear(); queuedContacts.Clear(); errors.Clear();
-			sceneCounter = 1; activeScene = 2; activeSceneName = ""; prefabDepth = 0; lifecycleSuspended = 0;
+			sceneCounter = 1; activeScene = 2; prefabDepth = 0; lifecycleSuspended = 0;
 			frame = 0; inFixedStep = false; quitRequested = false; quitDone = false; fixedAccumulator = 0f;
 			Time.ResetClock();
 			Input.ResetState();
@@ -302,7 +301,6 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && go.transform.parentTransform == null && go.sceneId == activeScene) DestroyNow(go);
 			activeScene = ++sceneCounter + 1;
-			activeSceneName = name;
 			if (StandIn.Host.SceneLoading != null) StandIn.Host.SceneLoading(name);
 			int first = objects.Count;
 			lifecycleSuspended++;
@@ -601,7 +599,6 @@ namespace UnityEngine
 			if (w is CustomYieldInstruction) return !((CustomYieldInstruction)w).keepWaiting;
 			if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
 			if (w is Coroutine) return ((Coroutine)w).routine == null || ((Coroutine)w).routine.done;
-			if (w is WaitForFixedUpdate || w is WaitForEndOfFrame) return false;
 			return true;
 		}
 
@@ -619,13 +616,6 @@ namespace UnityEngine
 		{
 			foreach (Routine r in coroutines.ToArray())
 				if (r.owner == owner && r.root == routine) { r.done = true; coroutines.Remove(r); }
-		}
-
-		internal static void StopCoroutine(Coroutine c)
-		{
-			if (c == null || c.routine == null) return;
-			c.routine.done = true;
-			coroutines.Remove(c.routine);
 		}
 
 		internal static void StopAllCoroutines(MonoBehaviour owner)
@@ -715,8 +705,8 @@ namespace UnityEngine
 			else
 			{
 				string msg = "OnCollision" + phase + "2D";
-				SendToBodies(c.a, msg, new Collision2D(c.b, c.a, c.normal));
-				SendToBodies(c.b, msg, new Collision2D(c.a, c.b, -c.normal));
+				SendToBodies(c.a, msg, new Collision2D(c.b, c.normal));
+				SendToBodies(c.b, msg, new Collision2D(c.a, -c.normal));
 			}
 		}
 
@@ -734,7 +724,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame of the player: starts, fixed steps with physics and contacts, input events,
-		/// Update, Invoke, coroutines, scene activation, animation, LateUpdate, end of frame, destroys.
+		/// Update, Invoke, coroutines, scene activation, animation, LateUpdate, OnGUI, destroys.
 		/// </summary>
 		internal static void Frame(float dt)
 		{
@@ -751,7 +741,6 @@ namespace UnityEngine
 				ForEachStarted("FixedUpdate");
 				Physics2D.Simulate(Time.fixedDeltaTime);
 				DeliverContacts();
-				ResumeCoroutines(r => r.wait is WaitForFixedUpdate);
 				inFixedStep = false;
 			}
 			if (Time.timeScale == 0f) fixedAccumulator = 0f;
@@ -764,7 +753,6 @@ namespace UnityEngine
 			foreach (Animator a in animators.ToArray()) a.Step();
 			foreach (AudioSource s in audioSources.ToArray()) s.Step(Time.unscaledDeltaTime);
 			ForEachStarted("LateUpdate");
-			ResumeCoroutines(r => r.wait is WaitForEndOfFrame);
 			ForEachStarted("OnGUI");
 			ProcessDestroys();
 			Input.EndFrame();

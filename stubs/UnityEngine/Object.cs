@@ -39,7 +39,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -48,7 +47,6 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original); }
-		public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
 
 
 		/// <summary>
@@ -86,10 +84,8 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(false); }
 
 		/// <summary>
@@ -132,12 +128,11 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(this, routine); }
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(routine); }
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { RequireReceiver }
 
 	public sealed class GameObject : Object
 	{
@@ -149,8 +144,6 @@ namespace UnityEngine
 
 		public int layer;
 		public string tag = "Untagged";
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name, params Type[] componentTypes)
 		{
@@ -204,9 +197,8 @@ namespace UnityEngine
 		{
 			foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				RequireComponent rc = (RequireComponent)a;
-				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (req != null && GetComponent(req) == null) AddComponent(req);
+				Type req = ((RequireComponent)a).m_Type0;
+				if (req != null && GetComponent(req) == null) AddComponent(req);
 			}
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.owner = this;
@@ -266,7 +258,6 @@ namespace UnityEngine
 			foreach (Transform child in t.children) Collect(child, includeInactive, list);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -284,14 +275,13 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class TooltipAttribute : Attribute
 	{
-		public readonly string tooltip;
-		public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
+		public TooltipAttribute(string tooltip) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
 }

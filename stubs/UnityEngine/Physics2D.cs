@@ -14,7 +14,7 @@ namespace UnityEngine
 		{
 			foreach (Rigidbody2D rb in Engine.bodies.ToArray())
 			{
-				if (rb.destroyed || !rb.simulated || !rb.owner.activeInHierarchy || !rb.owner.InScene) continue;
+				if (rb.destroyed || !rb.owner.activeInHierarchy || !rb.owner.InScene) continue;
 				rb.Step(dt);
 			}
 		}
@@ -23,14 +23,9 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float angularVelocity;
 		public float drag;
-		public float angularDrag = 0.05f;
 		public float gravityScale = 1f;
-		public float mass = 1f;
 		public bool isKinematic;
-		public bool simulated = true;
-		public bool freezeRotation;
 		Vector2 force;
 		bool hasMoveTarget;
 		Vector2 moveTarget;
@@ -41,18 +36,12 @@ namespace UnityEngine
 			set { transform.position = new Vector3(value.x, value.y, transform.position.z); }
 		}
 
-		public float rotation
-		{
-			get { return transform.eulerAngles.z; }
-			set { transform.rotation = Quaternion.Euler(0f, 0f, value); }
-		}
-
 		public void AddForce(Vector2 f) { AddForce(f, ForceMode2D.Force); }
 
 		public void AddForce(Vector2 f, ForceMode2D mode)
 		{
 			if (isKinematic) return;
-			if (mode == ForceMode2D.Impulse) velocity += f / mass;
+			if (mode == ForceMode2D.Impulse) velocity += f;
 			else force += f;
 		}
 
@@ -70,30 +59,22 @@ namespace UnityEngine
 				position = moveTarget;
 			}
 			if (isKinematic) return;
-			velocity += (Physics2D.gravity * gravityScale + force / mass) * dt;
+			velocity += (Physics2D.gravity * gravityScale + force) * dt;
 			velocity *= 1f / (1f + drag * dt);
 			force = Vector2.zero;
 			position += velocity * dt;
-			if (!freezeRotation && angularVelocity != 0f)
-			{
-				angularVelocity *= 1f / (1f + angularDrag * dt);
-				rotation += angularVelocity * dt;
-			}
 		}
 	}
 
 	public class PhysicsMaterial2D : Object
 	{
 		public float bounciness;
-		public float friction = 0.4f;
-		public PhysicsMaterial2D() { }
 		public PhysicsMaterial2D(string name) { this.name = name; }
 	}
 
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		public Vector2 offset;
 		public PhysicsMaterial2D sharedMaterial;
 
 		public Rigidbody2D attachedRigidbody
@@ -121,7 +102,7 @@ namespace UnityEngine
 			{
 				Vector3 s = transform.lossyScale;
 				Vector2 size = new Vector2(Mathf.Abs(LocalSize.x * s.x), Mathf.Abs(LocalSize.y * s.y));
-				Vector3 center = transform.TransformPoint(offset);
+				Vector3 center = transform.position;
 				float angle = transform.eulerAngles.z * Mathf.Deg2Rad;
 				float c = Mathf.Abs(Mathf.Cos(angle)), sn = Mathf.Abs(Mathf.Sin(angle));
 				Vector2 box = new Vector2(size.x * c + size.y * sn, size.x * sn + size.y * c);
@@ -155,10 +136,7 @@ namespace UnityEngine
 
 	public struct ContactPoint2D
 	{
-		public Vector2 point { get; internal set; }
 		public Vector2 normal { get; internal set; }
-		public Collider2D collider { get; internal set; }
-		public Collider2D otherCollider { get; internal set; }
 	}
 
 	/// <summary>
@@ -166,22 +144,14 @@ namespace UnityEngine
 	/// </summary>
 	public class Collision2D
 	{
-		public Collision2D(Collider2D other, Collider2D self, Vector2 normal)
+		public Collision2D(Collider2D other, Vector2 normal)
 		{
 			collider = other;
-			otherCollider = self;
-			Bounds b = self.bounds;
-			contacts = new[] { new ContactPoint2D { point = (Vector2)b.center - normal * b.extents.y, normal = normal, collider = other, otherCollider = self } };
-			rigidbody = other.attachedRigidbody;
-			relativeVelocity = (self.attachedRigidbody != null ? self.attachedRigidbody.velocity : Vector2.zero)
-				- (rigidbody != null ? rigidbody.velocity : Vector2.zero);
+			contacts = new[] { new ContactPoint2D { normal = normal } };
 		}
 
 		public Collider2D collider { get; private set; }
-		public Collider2D otherCollider { get; private set; }
-		public Rigidbody2D rigidbody { get; private set; }
 		public ContactPoint2D[] contacts { get; private set; }
-		public Vector2 relativeVelocity { get; private set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 	}

@@ -5,9 +5,7 @@ namespace UnityEngine
 {
 	public class Texture2D : Object
 	{
-		public int width { get; private set; }
-		public int height { get; private set; }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) { }
 	}
 
 	/// <summary>
@@ -15,17 +13,11 @@ namespace UnityEngine
 	/// </summary>
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public float pixelsPerUnit { get; private set; }
 		public Bounds bounds { get; private set; }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
 			Sprite s = new Sprite();
-			s.texture = texture;
-			s.rect = rect;
-			s.pixelsPerUnit = pixelsPerUnit;
 			Vector2 size = new Vector2(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit);
 			s.bounds = new Bounds(new Vector3((0.5f - pivot.x) * size.x, (0.5f - pivot.y) * size.y, 0f), size);
 			return s;
@@ -39,14 +31,12 @@ namespace UnityEngine
 		public int sortingOrder;
 
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX, flipY;
 
 		public override Bounds bounds
 		{
@@ -64,7 +54,6 @@ namespace UnityEngine
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] positions = new Vector3[2];
-		public Color startColor = Color.white, endColor = Color.white;
 
 		public int positionCount
 		{
@@ -74,13 +63,10 @@ namespace UnityEngine
 
 		public void SetVertexCount(int count) { positionCount = count; }
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
-		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+		public void SetColors(Color start, Color end) { }
 	}
 
-	public class TrailRenderer : Renderer
-	{
-		public float time = 5f;
-	}
+	public class TrailRenderer : Renderer { }
 
 	public class ParticleSystem : Component
 	{
@@ -89,7 +75,6 @@ namespace UnityEngine
 			public Vector3 position { get; set; }
 			public Vector3 velocity { get; set; }
 			public float lifetime { get; set; }
-			public float startLifetime { get; set; }
 			public float rotation { get; set; }
 		}
 
@@ -124,7 +109,7 @@ namespace UnityEngine
 		public void Emit(int count)
 		{
 			for (int i = 0; i < count && particles.Count < maxParticles; i++)
-				particles.Add(new Particle { position = transform.position, lifetime = startLifetime, startLifetime = startLifetime });
+				particles.Add(new Particle { position = transform.position, lifetime = startLifetime });
 		}
 
 		public int GetParticles(Particle[] buffer)
@@ -141,7 +126,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 
 	/// <summary>
 	/// Perspective camera math: field of view, aspect, viewport and screen points to world.
@@ -151,8 +136,6 @@ namespace UnityEngine
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
 		public float farClipPlane = 1000f;
-		public bool orthographic;
-		public float orthographicSize = 5f;
 		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 		float aspectValue = -1f;
@@ -178,7 +161,7 @@ namespace UnityEngine
 
 		Vector2 HalfExtents(float distance)
 		{
-			float halfH = orthographic ? orthographicSize : distance * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float halfH = distance * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			return new Vector2(halfH * aspect, halfH);
 		}
 
@@ -211,17 +194,11 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public float length { get; private set; }
-		public int samples { get; private set; }
-		public int frequency { get; private set; }
-		public int channels { get; private set; }
 
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
 			AudioClip c = new AudioClip();
 			c.name = name;
-			c.samples = lengthSamples;
-			c.channels = channels;
-			c.frequency = frequency;
 			c.length = (float)lengthSamples / frequency;
 			return c;
 		}
@@ -234,10 +211,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		public float time;
 		internal bool playing, paused;
 		float oneShotTime;
@@ -265,16 +239,16 @@ namespace UnityEngine
 
 		internal override void EngineEnable()
 		{
-			if (playOnAwake && clip != null && !playing) Play();
+			if (clip != null && !playing) Play();
 		}
 
 		internal override void EngineDisable() { playing = false; }
 
 		internal void Step(float dt)
 		{
-			oneShotTime -= dt * pitch;
+			oneShotTime -= dt;
 			if (!playing || destroyed) return;
-			time += dt * pitch;
+			time += dt;
 			if (!loop && clip != null && time >= clip.length) { playing = false; time = 0f; }
 		}
 	}

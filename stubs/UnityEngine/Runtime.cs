@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float time { get { return Engine.inFixedStep ? fixedTime : scaledTime; } }
 		public static float deltaTime { get { return Engine.inFixedStep ? fixedDeltaTime : scaledDelta; } }
 		public static float unscaledDeltaTime { get { return unscaledDelta; } }
-		public static float unscaledTime { get { return unscaledTimeValue; } }
 		public static float realtimeSinceStartup { get { return unscaledTimeValue; } }
 		public static float fixedDeltaTime = 0.02f;
 		public static float fixedTime;
@@ -36,8 +35,8 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Mouse0 = 323, Mouse1 = 324 }
-	public enum TouchType { Direct, Indirect, Stylus }
+	public enum KeyCode { Escape = 27, Space = 32 }
+	public enum TouchType { Direct, Stylus }
 
 	public struct Touch
 	{
@@ -47,12 +46,12 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Pointer, key and touch state that the host sets for the frame; Down and Up last one frame.
+	/// Pointer, key and touch state that the host sets for the frame; Down lasts one frame.
 	/// </summary>
 	public static class Input
 	{
-		static readonly HashSet<int> held = new HashSet<int>(), down = new HashSet<int>(), up = new HashSet<int>();
-		static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
+		static readonly HashSet<int> held = new HashSet<int>(), down = new HashSet<int>();
+		static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 		internal static List<Touch> touchList = new List<Touch>();
 
 		public static Vector3 mousePosition { get; internal set; }
@@ -69,18 +68,18 @@ namespace UnityEngine
 		internal static void SetButton(int button, bool pressed)
 		{
 			if (pressed && held.Add(button)) down.Add(button);
-			if (!pressed && held.Remove(button)) up.Add(button);
+			if (!pressed) held.Remove(button);
 		}
 
 		internal static void SetKey(KeyCode key, bool pressed)
 		{
 			if (pressed && keysHeld.Add(key)) keysDown.Add(key);
-			if (!pressed && keysHeld.Remove(key)) keysUp.Add(key);
+			if (!pressed) keysHeld.Remove(key);
 		}
 
 		internal static void EndFrame()
 		{
-			down.Clear(); up.Clear(); keysDown.Clear(); keysUp.Clear();
+			down.Clear(); keysDown.Clear();
 		}
 
 		internal static void ResetState()
@@ -98,7 +97,7 @@ namespace UnityEngine
 		public static void LogException(Exception e) { StandIn.Host.Write(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11 }
 
 	public enum SystemLanguage
 	{
@@ -109,7 +108,7 @@ namespace UnityEngine
 		ChineseTraditional, Unknown
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -143,8 +142,7 @@ namespace UnityEngine
 	{
 		public static int width { get; internal set; } = 1280;
 		public static int height { get; internal set; } = 720;
-		public static bool fullScreen { get; set; } = true;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
 	}
 
 	public static class QualitySettings
@@ -281,9 +279,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	public class WaitForSecondsRealtime : CustomYieldInstruction
 	{
 		readonly float until;
@@ -303,7 +298,7 @@ namespace UnityEngine
 		public bool allowSceneActivation { get; set; } = true;
 	}
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperLeft }
 
 	public class GUIStyleState
 	{

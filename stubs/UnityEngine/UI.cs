@@ -16,11 +16,9 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-	public interface IEventSystemHandler { }
-	public class BaseEventData { }
-	public class PointerEventData : BaseEventData { }
+	public class PointerEventData { }
 
-	public interface IPointerDownHandler : IEventSystemHandler
+	public interface IPointerDownHandler
 	{
 		void OnPointerDown(PointerEventData eventData);
 	}
@@ -52,14 +50,12 @@ namespace UnityEngine.UI
 		public Color color = Color.white;
 	}
 
-	public abstract class MaskableGraphic : Graphic { }
-
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		public string text = "";
 	}
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public Sprite sprite;
 	}
