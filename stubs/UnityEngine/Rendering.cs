@@ -104,6 +104,7 @@ namespace UnityEngine
 			if (play != playing && StandIn.Host.EffectChanged != null) StandIn.Host.EffectChanged(this, play);
 			playing = play;
 		}
+
 		public void Clear() { particles.Clear(); }
 
 		public void Emit(int count)
