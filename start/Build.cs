@@ -41,8 +41,7 @@ namespace Start
 		/// </summary>
 		public static AudioClip Clip(string name)
 		{
-			AudioClip c = AudioClip.Create(name, 44100, 1, 44100, false);
-			return c;
+			return AudioClip.Create(name, 44100, 1, 44100, false);
 		}
 
 		public static AudioClip[] Clips(string name, int count)

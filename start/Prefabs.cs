@@ -27,10 +27,9 @@ namespace Start
 		/// </summary>
 		public const int PoolQty = 16;
 
-		public readonly Dictionary<string, GameObject> Blocks = new Dictionary<string, GameObject>();
 		public GameObject Flag, BlackGhost, City1, City2, Pool;
 
-		readonly List<string> order = new List<string>();
+		readonly List<GameObject> blocks = new List<GameObject>();
 
 		public static Prefabs Create()
 		{
@@ -56,8 +55,7 @@ namespace Start
 		{
 			GameObject root = new GameObject(type, blockClass);
 			foreach (Type t in more) root.AddComponent(t);
-			Blocks.Add(type, root);
-			order.Add(type);
+			blocks.Add(root);
 			return root;
 		}
 
@@ -472,9 +470,9 @@ namespace Start
 		{
 			GameObject go = new GameObject("BlockPool", typeof(BlockPool));
 			BlockPool pool = go.GetComponent<BlockPool>();
-			pool.blockPrefabs = new PoolBlockItem[order.Count];
-			for (int i = 0; i < order.Count; i++)
-				pool.blockPrefabs[i] = new PoolBlockItem { blockPrefab = Blocks[order[i]], qty = PoolQty };
+			pool.blockPrefabs = new PoolBlockItem[blocks.Count];
+			for (int i = 0; i < blocks.Count; i++)
+				pool.blockPrefabs[i] = new PoolBlockItem { blockPrefab = blocks[i], qty = PoolQty };
 			pool.ghostPrefab = BlackGhost;
 			pool.flagPrefab = Flag;
 			pool.qtyGhost = 8;
