@@ -47,7 +47,6 @@ namespace UnityEngine
 		{
 			transitions.Add(new Transition { from = from, to = to, parameter = boolParameter, value = value });
 		}
-
 	}
 
 	public struct AnimatorStateInfo

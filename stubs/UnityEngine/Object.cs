@@ -48,7 +48,6 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original); }
 
-
 		/// <summary>
 		/// Components of active objects in the loaded scenes, in creation order.
 		/// </summary>

@@ -109,7 +109,6 @@ namespace UnityEngine
 				return new Bounds(center, new Vector3(box.x, box.y, 0f));
 			}
 		}
-
 	}
 
 	public class BoxCollider2D : Collider2D

@@ -253,5 +253,4 @@ namespace UnityEngine
 			if (!loop && clip != null && time >= clip.length) { playing = false; time = 0f; }
 		}
 	}
-
 }

@@ -244,7 +244,6 @@ namespace UnityEngine
 	{
 		internal static Dictionary<string, Object> registered = new Dictionary<string, Object>();
 
-
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			Object o;

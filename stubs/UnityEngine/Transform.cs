@@ -35,7 +35,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue); }
 		}
 
-
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -46,7 +45,6 @@ namespace UnityEngine
 		}
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
-
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
 		public void SetParent(Transform p) { SetParent(p, true); }

@@ -89,6 +89,5 @@ namespace UnityEngine.SceneManagement
 			Engine.sceneLoads.Add(op);
 			return op;
 		}
-
 	}
 }
