@@ -28,7 +28,7 @@ namespace Tests
 			Options = new Options
 			{
 				Client = client, Language = language, Manufacturer = manufacturer, Internet = internet, Seed = 7,
-				PrefsPath = prefs ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs")
+				PrefsPath = prefs ?? NewPrefsPath()
 			};
 			Start();
 		}
@@ -62,11 +62,16 @@ namespace Tests
 		/// </summary>
 		public static string SavedAt(int level, params string[] more)
 		{
-			string path = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+			string path = NewPrefsPath();
 			List<string> lines = new List<string> { "i\tFlagCount\t" + level, "i\tTargetLevel\t" + level };
 			lines.AddRange(more);
 			File.WriteAllLines(path, lines);
 			return path;
+		}
+
+		static string NewPrefsPath()
+		{
+			return Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs");
 		}
 
 		public bool Logged(string fragment) { return Output.Exists(l => l.Contains(fragment)); }
