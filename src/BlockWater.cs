@@ -45,13 +45,13 @@ public class BlockWater : BlockBase, IBlock
     /// </summary>
     public void Initialize(float width, float height, int blockState)
     {
-        LoadComponents();
         goWater.transform.localScale = new Vector2(width, height);
         size = goWater.GetComponent<Collider2D>().bounds.size;
 
         // maxScale is a random value from 1 to 10, capped at the root's y scale.
         this.maxScale = Random.Range(1f, 10f);
         goFloor.transform.localScale = new Vector2(width, 200);
+        LoadComponents();
         if (transform.localScale.y < this.maxScale)
         {
             this.maxScale = transform.localScale.y;

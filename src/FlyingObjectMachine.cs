@@ -18,9 +18,9 @@ public class FlyingObjectMachine : MonoBehaviour {
 		for(int i=0;i<flyingObjects.Count;i++){
 			if(flyingObjects[i].position.x<startPos.x){
 				flyingObjects[i].Remove();
-				// RemoveAt shifts the list without stepping i back, so the entry right after a
-				// removed one is not checked this pass.
+				// RemoveAt shifts the list, so i steps back to check the entry that took this place.
 				flyingObjects.RemoveAt(i);
+				i--;
 			}
 		}
 		

@@ -2030,7 +2030,7 @@ public class GameController : MonoBehaviour {
 			amount = (sbyte)Mathf.Min(GetCurrentMaxLives() - currentLives, amount);
 			amount = (sbyte)Mathf.Max(amount, 0);
 		}
-		currentLives += amount;
+		currentLives = (sbyte)Mathf.Min(currentLives + amount, sbyte.MaxValue);
 		
 		if (currentLives > 0) {
 			uiAdsNoChoice.Hide();

@@ -29,7 +29,7 @@ public static class Helpers {
 	/// </summary>
 	public static string GetManufacturer()
 	{
-		System.IntPtr buildClass = AndroidJNI.FindClass("android.os.Build");
+		System.IntPtr buildClass = AndroidJNI.FindClass("android/os/Build");
 		System.IntPtr manuf = AndroidJNI.GetStaticFieldID(buildClass, "MANUFACTURER", "Ljava/lang/String;");
 		string mf = AndroidJNI.GetStaticStringField(buildClass, manuf);
 		return mf;

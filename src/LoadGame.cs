@@ -130,6 +130,7 @@ public class LoadGame : MonoBehaviour {
 							if (readyToSwitch)
 							{
 								ao.allowSceneActivation=true;
+								yield break;
 							}
 						}
 					}

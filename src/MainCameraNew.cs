@@ -114,7 +114,7 @@ public class MainCameraNew : MonoBehaviour {
 		float newMinY = lowerLimits.y + camHeight/2;
 
 		Vector3 midPos = Vector3.Lerp(lowerLimits, trackTarget, 0.7f);
-		if (midPos.y<newMinY) trackPoint.y = newMinY;
+		trackPoint.y = Mathf.Max(midPos.y, newMinY);
 
 		return trackPoint;
 	}

@@ -54,9 +54,8 @@ public class SawBlock : BlockBase, IBlock {
 	public void SetPos(float x, float y){
 		transform.position = position = new Vector2 (x, y);
 		goMain.transform.position = new Vector2 (goMain.transform.position.x, floorposition + (goMain.transform.localScale.y / 200));
-		// The circle's local y copies the main part's world y, so this relies on the circle's new
-		// parent having no offset or scale that would shift it.
-		Circle.localPosition = new Vector2 (Circle.localPosition.x, goMain.transform.position.y);
+		// The circle takes the main part's world y.
+		Circle.position = new Vector2 (Circle.position.x, goMain.transform.position.y);
 	}
 	public Vector3 GetSize(){
 		return selfColl.bounds.size;

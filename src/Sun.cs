@@ -378,7 +378,7 @@ public class Sun: MonoBehaviour {
 
 							CheckBirdControlTutorial ();
 
-							currentControlTime++;
+							currentControlTime = Mathf.Min(currentControlTime + 1, maxControlTime);
 						}
 						gameController.blockTouchCount = 0;
 						birdLogic.SetFuelIndicator (currentControlTime, true);
@@ -511,7 +511,7 @@ public class Sun: MonoBehaviour {
 		// Pressure is only read when force touch is supported, or when the first touch is a
 		// stylus. The ratio is compared to pressureThreshold, for example 0.8 / 1.0 > 0.7.
 		bool normalTouch = forceTouchSupport && Input.touchCount > 0 && ! Input.stylusTouchSupported;
-		bool secondTouch = Input.stylusTouchSupported && Input.GetTouch (0).type == TouchType.Stylus;
+		bool secondTouch = Input.stylusTouchSupported && Input.touchCount > 0 && Input.GetTouch (0).type == TouchType.Stylus;
 
 		if ( (( normalTouch || secondTouch) && 
 			Input.GetTouch (0).pressure / Input.GetTouch (0).maximumPossiblePressure > pressureThreshold) || buttonPressed ) {

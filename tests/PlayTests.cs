@@ -154,6 +154,17 @@ namespace Tests
 				s.Restart();
 				Assert.Equal(story, s.Game.Controller.GetCurrentStory());
 			}
+			using (Session s = new Session(prefs: Session.SavedAt(7)))
+			{
+				Transform water = Blocks("blocks").Find(b => b.GetBlockType() == "BlockWater").GetRootGO().transform;
+				float height = water.Find("Water").GetComponent<Collider2D>().bounds.size.y + water.Find("WaterFloor").GetComponent<Collider2D>().bounds.size.y;
+				Assert.Equal(height, water.GetComponent<BlockWater>().GetHeight(), 2);
+			}
+			using (Session s = new Session(prefs: Session.SavedAt(24)))
+			{
+				Transform saw = Blocks("blocks").Find(b => b.GetBlockType() == "SawBlock").GetRootGO().transform;
+				Assert.Equal(saw.Find("Main").position.y, saw.Find("Circle").position.y, 2);
+			}
 		}
 
 		[Fact]

@@ -21,7 +21,7 @@ namespace UnityEngine
 
 		public static string GetStaticStringField(IntPtr clazz, IntPtr fieldID)
 		{
-			return NameOf(fieldID) == "android.os.Build.MANUFACTURER" ? StandIn.Host.Manufacturer : "";
+			return NameOf(fieldID) == "android/os/Build.MANUFACTURER" ? StandIn.Host.Manufacturer : "";
 		}
 	}
 
