@@ -18,12 +18,11 @@ public class UIAdsNoChoice : UIDefaultWindow {
         timerBox = this.transform.Find("TimerText").gameObject;
         timerText = timerBox.GetComponent<Text>();
 
-        // Overwritten at once by CheckStatus and SetReady, which ends in the ready state whatever
-        // CheckStatus found.
+        // Overwritten at once by SetReady, then by the state that CheckStatus finds.
         mainText.text = gameController.GetText("ads_life_restore");
 
-        CheckStatus();
         SetReady();
+        CheckStatus();
     }
 
     public void HideTimer()
@@ -84,10 +83,9 @@ public class UIAdsNoChoice : UIDefaultWindow {
     {
         if (gameController.lifeRestoreTimeCurrent >= 0f)
         {
-            // Example: 125.6 s gives 02:06. Rounding the seconds can show 60, as with 59.6 s
-            // giving 00:60.
-            int seconds = (int)Mathf.Round(gameController.lifeRestoreTimeCurrent % 60);
-            int minutes = (int)gameController.lifeRestoreTimeCurrent / 60;
+            // Example: 125.6 s gives 02:06, and 59.6 s gives 01:00.
+            int seconds = (int)Mathf.Round(gameController.lifeRestoreTimeCurrent) % 60;
+            int minutes = (int)Mathf.Round(gameController.lifeRestoreTimeCurrent) / 60;
             timerText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
         }
 

@@ -149,8 +149,8 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
     {
         if (gameController.lifeRestoreTimeCurrent >= 0f)
         {
-            int seconds = (int)Mathf.Round(gameController.lifeRestoreTimeCurrent % 60);
-            int minutes = (int)gameController.lifeRestoreTimeCurrent / 60;
+            int seconds = (int)Mathf.Round(gameController.lifeRestoreTimeCurrent) % 60;
+            int minutes = (int)Mathf.Round(gameController.lifeRestoreTimeCurrent) / 60;
             timerText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
         }
 

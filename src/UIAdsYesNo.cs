@@ -37,7 +37,7 @@ public class UIAdsYesNo : UIDefaultWindow {
 		base.SetReady ();
 	}
 
-	void CheckStatus() {
+	protected override void CheckStatus() {
 		if (OnStatusChangeCallback == null) {
 			return;
 		}

@@ -38,7 +38,8 @@ public class UIIAPBuySuccess : MonoBehaviour {
 	public void Show() {
 		this.gameObject.SetActive (true);
 
-		// Invoke calls Hide by name; showing again before it fires schedules a second Hide.
+		// Invoke calls Hide by name; a Hide still pending from an earlier Show is cancelled first.
+		CancelInvoke ("Hide");
 		Invoke ("Hide", 5f);
 	}
 

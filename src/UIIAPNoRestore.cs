@@ -37,7 +37,8 @@ public class UIIAPNoRestore : MonoBehaviour {
 	public void Show() {
 		this.gameObject.SetActive (true);
 
-		// Invoke calls Hide by name; repeated Show calls stack several Hides.
+		// Invoke calls Hide by name; a Hide still pending from an earlier Show is cancelled first.
+		CancelInvoke ("Hide");
 		Invoke ("Hide", 5f);
 	}
 

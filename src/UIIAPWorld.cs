@@ -18,9 +18,10 @@ public class UIIAPWorld : UIDefaultWindow {
 	protected Text text5;
 
 	/// <summary>
-	/// Hides the base Awake, so mainText, loadingGO and confirmGO are not looked up here.
+	/// Hides the base Awake and calls it first, so mainText, loadingGO and confirmGO are looked up.
 	/// </summary>
 	void Awake () {
+		base.Awake ();
 		gameController = GameObject.Find ("GameController").GetComponent<GameController>();
 
 		iap1GO = transform.Find ("IAP1").gameObject;

@@ -40,7 +40,9 @@ public class UINoConnection : UIDefaultWindow {
 		gameController.SetInputBlocked (true);
 		this.SetLoading();
 		base.Show ();
-		// Realtime wait, so the notice also closes while the game is paused.
+		// Realtime wait, so the notice also closes while the game is paused. A hide still pending
+		// from an earlier Show is stopped first.
+		StopAllCoroutines ();
 		StartCoroutine(HideWithDelay(4.5f));
 	}
 

@@ -38,8 +38,8 @@ public class UISimpleMsg : MonoBehaviour {
 	}
 
 	public void WaitAndShow(float delay) {
-		// The delay is ignored; the message shows at once.
-		Show ();
+		// Invoke calls Show by name after the delay.
+		Invoke ("Show", delay);
 	}
 
 	public void Show() {

@@ -329,6 +329,9 @@ namespace Start
 			ui.quit.AddComponent<UIQuit>();
 
 			ui.worldIap = UI("WorldIAP", canvas);
+			Label("Text", ui.worldIap);
+			UI("Loading", ui.worldIap);
+			UI("Yes", ui.worldIap);
 			for (int i = 1; i <= 5; i++) Label("TextIAP" + i, Button("IAP" + i, ui.worldIap, null).gameObject);
 			Button("Close", ui.worldIap, null);
 			ui.worldIap.AddComponent<UIIAPWorld>();

@@ -640,6 +640,11 @@ namespace UnityEngine
 			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + delay });
 		}
 
+		internal static void CancelInvoke(MonoBehaviour owner, string method)
+		{
+			invokes.RemoveAll(i => i.owner == owner && i.method == method);
+		}
+
 		static void RunInvokes()
 		{
 			foreach (Invocation i in invokes.ToArray())

@@ -127,8 +127,10 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.StopAllCoroutines(this); }
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
+		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 	}
 
 	public enum SendMessageOptions { RequireReceiver }
