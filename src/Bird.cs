@@ -170,7 +170,7 @@ public class Bird : MonoBehaviour
 			// per frame, so the bird lags to one side.
 			if( Mathf.Abs(this.transform.localPosition.x - SunPosition.x) >= 4) 
 			{			
-				distx = (this.transform.localPosition.x - ((Sun)sunRef).transform.localPosition.x)/100;
+				distx = (this.transform.localPosition.x - sunRef.transform.localPosition.x)/100;
 				this.transform.localPosition = new Vector2(this.transform.localPosition.x - distx, this.transform.localPosition.y);
 			}
 			if(this.transform.localPosition.x > sunRef.transform.localPosition.x)

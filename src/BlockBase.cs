@@ -86,7 +86,7 @@ public class BlockBase : MonoBehaviour {
 	}
 	
 	public Vector2 GetPosition() {
-		return (Vector2)transform.position;
+		return transform.position;
 	}
 	
 	public Flag GetFlag() {

@@ -714,7 +714,7 @@ public class BlockMachine : MonoBehaviour {
 				if(floatingBlocks.Count > 0) {
 					IBlock floatingAux = floatingBlocks[floatingBlocks.Count-1];
 					Vector2 posAux = floatingAux.GetPosition();
-					Vector2 sizeAux = (Vector2)floatingAux.GetSize();
+					Vector2 sizeAux = floatingAux.GetSize();
 					// If the previous floating block overlaps the new one horizontally, the
 					// previous one is lifted clear of the first covered ground block.
 					if(posAux.x + sizeAux.x/2 >= queuedFloating[i].GetPosition().x - queuedFloating[i].GetSize().x/2) {

@@ -756,7 +756,7 @@ public class GameController : MonoBehaviour {
 		
 		// instant load the pool of game blocks
 		if(bp == null) {
-			bp = Instantiate(poolPrefab) as GameObject;
+			bp = Instantiate(poolPrefab);
 			bp.name = "BlockPool";
 			bp.GetComponent<BlockPool>().InstantLoad();
 		}
@@ -941,7 +941,7 @@ public class GameController : MonoBehaviour {
 		float remaining = Mathf.Round(timed % lifeRestoreTimeStart);
         sbyte livesToAdd = (sbyte)Mathf.Min(timed / lifeRestoreTimeStart, sbyte.MaxValue);
 
-        livesToAdd = (sbyte) Mathf.Max((int)livesToAdd, 0);
+        livesToAdd = (sbyte) Mathf.Max(livesToAdd, 0);
         IncLives(livesToAdd, false);
 		
 		lifeRestoreTimeCurrent = lifeRestoreTimeStart - remaining;
@@ -1056,8 +1056,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public bool IsHardPaused() {
-		bool value = true;
-		return hardPause == value;
+		return hardPause;
 	}
 	
 	void ResumeAfterLevelOut() {
@@ -1253,7 +1252,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	void ReportScore() {
-		Social.ReportScore((long)Stats.blockTouchCount, platformLeaderboardTopBouncers, PersistCallback);
+		Social.ReportScore(Stats.blockTouchCount, platformLeaderboardTopBouncers, PersistCallback);
 	}
 	
 	void PersistCallback(bool result)
@@ -1562,7 +1561,7 @@ public class GameController : MonoBehaviour {
 			hasLevel = userTargetLevel.ToString();
 		}
 		if (gameStoryEnded) {
-			flagText.text = hasLevel.ToString() + "/" + ( GameStory.gameStory.Length - 1);
+			flagText.text = hasLevel + "/" + ( GameStory.gameStory.Length - 1);
 		} else if (userTargetLevel != flagCount) {
 			flagText.text = userTargetLevel.ToString() + "/" + hasflags;
 		} else {

@@ -31,7 +31,7 @@ public class Grid :  BlockBase,IBlock {
 		Square1=transform.Find("Main/Square1").gameObject.GetComponent<Animator>();
 		Square2=transform.Find("Main/Square2").gameObject.GetComponent<Animator>();
 		Square3=transform.Find("Main/Square3").gameObject.GetComponent<Animator>();
-		animator=(gameObject.GetComponent<Animator>() as Animator);
+		animator=gameObject.GetComponent<Animator>();
 		// AlwaysAnimate keeps the squares rotating while off screen, so their angles stay
 		// consistent when scrolled back into view.
 		Square1.cullingMode=AnimatorCullingMode.AlwaysAnimate;

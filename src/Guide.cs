@@ -13,7 +13,7 @@ public class Guide : MonoBehaviour {
 		OnefingerUpOB.SetActive(false);
 		OnefingerDownOB.SetActive(false);
 		TwofingerDownOB.SetActive(false);
-		GC= GameObject.Find("GameController").GetComponent<GameController>() as GameController;
+		GC= GameObject.Find("GameController").GetComponent<GameController>();
 	}
 	GameController GC;
 	bool overlevel;

@@ -31,8 +31,7 @@ public static class Helpers {
 	{
 		System.IntPtr buildClass = AndroidJNI.FindClass("android/os/Build");
 		System.IntPtr manuf = AndroidJNI.GetStaticFieldID(buildClass, "MANUFACTURER", "Ljava/lang/String;");
-		string mf = AndroidJNI.GetStaticStringField(buildClass, manuf);
-		return mf;
+		return AndroidJNI.GetStaticStringField(buildClass, manuf);
 	}
 	/// <summary>
 	/// These calls need the native Android plugin classes present in the build.

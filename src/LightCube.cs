@@ -28,8 +28,7 @@ public class LightCube : BlockBase, IBlock {
 	/// </summary>
 	void Start() 
 	{
-		GameObject Bird=GameObject.Find("Bird");
-		birdLogic=Bird.GetComponent<Bird>();
+		birdLogic=GameObject.Find("Bird").GetComponent<Bird>();
 		sun = GameObject.Find ("CircleSun").GetComponent<Sun>();
 
 	}

@@ -20,8 +20,7 @@ public class MultiBlock_Frag : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start() {
-		 GameObject findme = GameObject.Find("Bird");
-		birdLogic = findme.GetComponent<Bird>();
+		birdLogic = GameObject.Find("Bird").GetComponent<Bird>();
 		sun = GameObject.Find("CircleSun").GetComponent<Sun>(); 
 
 	}

@@ -27,7 +27,7 @@ public class PoolSystem  {
 
 	public void AddItem()
 	{
-		GameObject tempObj = (GameObject)GameObject.Instantiate(pooledObject);
+		GameObject tempObj = GameObject.Instantiate(pooledObject);
 		GameObject.DontDestroyOnLoad(tempObj);
 		tempObj.SetActive(false);
 		list.Add(tempObj);

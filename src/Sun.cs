@@ -460,7 +460,7 @@ public class Sun: MonoBehaviour {
 			// ScreenToWorldPoint needs the camera distance as z. Otherwise the point lands on the
 			// camera plane.
 			relativeVector.z = -Camera.main.transform.position.z;
-			Vector2 absoluteMouse =(Vector2) Camera.main.ScreenToWorldPoint(relativeVector);
+			Vector2 absoluteMouse = Camera.main.ScreenToWorldPoint(relativeVector);
 
 			float force = controlForce;
 			if (FeatherOn) {

@@ -88,9 +88,7 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
 
     public void SetLoading()
     {
-        sbyte life = 1;
-        string txt = gameController.GetText("net_turn_on");
-        text1.text = txt;
+        text1.text = gameController.GetText("net_turn_on");
 
         base.SetLoading();
 
@@ -107,9 +105,7 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
 
     public void SetReady()
     {
-        sbyte life = 1;
-        string txt = gameController.GetText("menu_video_gain_sun");
-        text1.text = txt;
+        text1.text = gameController.GetText("menu_video_gain_sun");
 
         loadingGO.SetActive(false);
         loadingGO2.SetActive(false);

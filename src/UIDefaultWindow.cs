@@ -132,9 +132,8 @@ public class UIDefaultWindow : MonoBehaviour {
 	}
 
 	public bool IsShowing() {
-		bool trueValue = true;
-		// Same as returning activeSelf; a parent being inactive does not change the result.
-		return this.gameObject.activeSelf == trueValue;
+		// A parent being inactive does not change the result.
+		return this.gameObject.activeSelf;
 	}
 
 	protected virtual void Update() { 

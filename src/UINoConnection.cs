@@ -62,8 +62,7 @@ public class UINoConnection : UIDefaultWindow {
 	}
 
 	public void SetLoading() {
-		string tempString = gameController.GetText ("net_turn_on");
-		text1.text = tempString;
+		text1.text = gameController.GetText ("net_turn_on");
 
 		loadingGO.SetActive(true);
 		loadingGO2.SetActive(true);
