@@ -49,7 +49,7 @@ public class BlockAngle : BlockBase, IBlock {
 		mfX = transform.position.x - goMain.transform.localScale.x / 2;
 		childRenderer.color = BaseColor;
 		numberOfTouched = blockState;
-		child.layer = 8;
+		child.layer = GameController.LAYER_BLOCK;
 		// Pooled blocks may be mirrored; unflip first so the state 0 flip is always from a known
 		// facing.
 		if(transform.localScale.x < 0) {

@@ -29,9 +29,9 @@ public class BounceTrigger : MonoBehaviour
             {
                 pulscagely = true;
             }
-            // Layer 10 always kills; layer 8 kills only on a side hit. After a death the return
-            // skips the normal collision handling.
-            if (coll.gameObject.layer == 10 || (coll.gameObject.layer == 8 && pulscagely))
+            // The dead layer always kills; the block layer kills only on a side hit. After a death
+            // the return skips the normal collision handling.
+            if (coll.gameObject.layer == GameController.LAYER_DEAD || (coll.gameObject.layer == GameController.LAYER_BLOCK && pulscagely))
             {
                 if (gameController.tutorial.CanShowFirstDeath())
                 {
