@@ -15,7 +15,7 @@ public class BasicBlock : BlockBase, IBlock {
 	GameObject goMain, Drawings;
 	public GameObject TopText;
 	public Transform MainTransform;
-	private SpriteRenderer DrawingsSR;
+	private SpriteRenderer mainSR;
 	void Awake () 
 	{
 		SetBasics();
@@ -23,9 +23,8 @@ public class BasicBlock : BlockBase, IBlock {
 		selfColl = (Collider2D)goMain.GetComponent(typeof(Collider2D));
 		MainTransform = goMain.transform;
 		Drawings = transform.Find("Drawings").gameObject;
-		// This sprite renderer is read from "Main", not "Drawings", so SetPos bases the drawing
-		// position on the main sprite's bounds.
-		DrawingsSR = (SpriteRenderer)goMain.GetComponent(typeof(SpriteRenderer));
+		// SetPos bases the drawing position on the main sprite's bounds.
+		mainSR = (SpriteRenderer)goMain.GetComponent(typeof(SpriteRenderer));
 		TriangleGrass = goMain.transform.Find("TriangleGrass").gameObject;
 		TopText = transform.Find("Canvas").gameObject;
 
@@ -68,14 +67,14 @@ public class BasicBlock : BlockBase, IBlock {
 		// Same floor alignment as the other blocks: bottom of "Main" on the floor, with
 		// localScale/200 as half the height.
 		goMain.transform.position = new Vector2(goMain.transform.position.x, floorposition + goMain.transform.localScale.y/200);
-		Bounds DrawingsBounds;
+		Bounds mainBounds;
 		// The bounds are read before the drawing is moved, so they reflect the main sprite as just
 		// repositioned.
-		DrawingsBounds = DrawingsSR.bounds;
+		mainBounds = mainSR.bounds;
 		// Drawing size follows the block width: width 200 gives a scale of 1.
 		Drawings.transform.localScale = new Vector2(goMain.transform.localScale.x/200, goMain.transform.localScale.x/200);
-		Drawings.transform.localPosition = new Vector2(goMain.transform.localPosition.x, DrawingsBounds.center.y-Drawings.transform.localScale.y);
-		TopText.transform.localPosition = new Vector2 (0, DrawingsBounds.center.y);
+		Drawings.transform.localPosition = new Vector2(goMain.transform.localPosition.x, mainBounds.center.y-Drawings.transform.localScale.y);
+		TopText.transform.localPosition = new Vector2 (0, mainBounds.center.y);
 	}
 	
 	public Vector3 GetSize()

@@ -205,12 +205,12 @@ public class BlockMachine : MonoBehaviour {
 		add.SetType("Block");
 		add.SetTouched(false);
 
-		int textureId = 7;
+		int blockState = 7;
 		if(startFlag) {
-			textureId = 8;
+			blockState = 8;
 		}
 
-		add.Initialize( width, height, textureId );
+		add.Initialize( width, height, blockState );
 		add.SetFloorPosition( defaultFloorPosition );
 		add.SetMovementRange( 5f );
 
@@ -735,9 +735,9 @@ public class BlockMachine : MonoBehaviour {
 	private void BlockIsHigher( IBlock block, ref float minY ) {
 		// Each block's top includes its movement range, so moving blocks never hit the floating
 		// block.
-		float test = block.GetPosition().y+block.GetHeight()/2 + block.GetMoveRange();
-		if( test > minY) {
-			minY = test;
+		float blockTop = block.GetPosition().y+block.GetHeight()/2 + block.GetMoveRange();
+		if( blockTop > minY) {
+			minY = blockTop;
 		}
 	}
 	
@@ -924,8 +924,8 @@ public class BlockMachine : MonoBehaviour {
 
 	private void MoveIn ( float translateDist ) {
 		
-		float timeDelay = 0f;
-		float jarDelay = 0f;
+		float firstDistFromFlag = 0f;
+		float distFromFlag = 0f;
 		float delay = 1f; // 1 second animating
 		
 		
@@ -943,16 +943,16 @@ public class BlockMachine : MonoBehaviour {
 		float delaySum = 0f;
 		float delaySum2 = 0f;
 		
-		IBlock tmpIb = gameController.GetLastTouchedFlag().GetParent();
+		IBlock flagBlock = gameController.GetLastTouchedFlag().GetParent();
 		
-		float dist = tmpIb.GetRootGO().transform.position.x;
+		float flagX = flagBlock.GetRootGO().transform.position.x;
 		
 		for(int i = 0; i <= blocks.Count-1; i++) {
 			GameObject go = blocks[i].GetRootGO();
-			if(go.transform.position.x > dist) {
-				jarDelay = go.transform.position.x - dist;
-				if(timeDelay == 0f) {
-					timeDelay = jarDelay;
+			if(go.transform.position.x > flagX) {
+				distFromFlag = go.transform.position.x - flagX;
+				if(firstDistFromFlag == 0f) {
+					firstDistFromFlag = distFromFlag;
 				}
 				LeanTween.moveX ( go, go.transform.position.x - translateDist, delay ).setDelay(delaySum).setOnCompleteParam(go).setOnComplete( MoveInBlockDone );
 				delayStep = Mathf.Max(delayStep-playMinFloat, delayMin);
@@ -972,7 +972,7 @@ public class BlockMachine : MonoBehaviour {
 		
 		for(int i = 0; i <= floatingBlocks.Count-1; i++) {
 			GameObject go = floatingBlocks[i].GetRootGO();
-			if(go.transform.position.x > dist) {
+			if(go.transform.position.x > flagX) {
 				Vector3 newPos = new Vector3( go.transform.position.x-translateDist, go.transform.position.y, go.transform.position.z);
 				// Each floating block starts above the visible frustum by its own height, then
 				// tweens down to its real position.

@@ -60,20 +60,20 @@ public class BlockPool : MonoBehaviour
     public void LinkGc(GameController gcParam)
     {
         gc = gcParam;
-        foreach (KeyValuePair<string, PoolSystem> items in poolLinks)
+        foreach (KeyValuePair<string, PoolSystem> pool in poolLinks)
         {
-            foreach (GameObject blocks in items.Value.list)
+            foreach (GameObject block in pool.Value.list)
             {
-                blocks.GetComponent<BlockBase>().gController = gc;
+                block.GetComponent<BlockBase>().gController = gc;
             }
         }
-        foreach (GameObject ghosts in poolGhosts.list)
+        foreach (GameObject ghost in poolGhosts.list)
         {
-            ghosts.GetComponent<BlackGhost>().gameController = gc;
+            ghost.GetComponent<BlackGhost>().gameController = gc;
         }
-        foreach (GameObject flags in poolFlags.list)
+        foreach (GameObject flag in poolFlags.list)
         {
-            flags.GetComponent<Flag>().gameController = gc;
+            flag.GetComponent<Flag>().gameController = gc;
         }
     }
     public GameObject GetFlagLink()

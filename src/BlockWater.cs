@@ -16,16 +16,16 @@ public class BlockWater : BlockBase, IBlock
     private GameObject goFloor, goWater;
     public Transform MainTransform;
     private float height;
-    private Collider2D coll1, coll2;
+    private Collider2D waterColl, floorColl;
 
     private void Awake()
     {
         SetBasics();
         goWater = transform.Find("Water").gameObject;
         goFloor = transform.Find("WaterFloor").gameObject;
-        coll1 = goWater.GetComponent<Collider2D>();
-        coll2 = goFloor.GetComponent<Collider2D>();
-        this.selfColl = coll2;
+        waterColl = goWater.GetComponent<Collider2D>();
+        floorColl = goFloor.GetComponent<Collider2D>();
+        this.selfColl = floorColl;
         MainTransform = goWater.transform;
         MainTransform = goWater.transform;
     }
@@ -35,7 +35,7 @@ public class BlockWater : BlockBase, IBlock
     /// </summary>
     public override void LoadComponents()
     {
-        height = coll1.bounds.size.y + coll2.bounds.size.y;
+        height = waterColl.bounds.size.y + floorColl.bounds.size.y;
         base.LoadComponents();
     }
 

@@ -22,16 +22,16 @@ public class BounceTrigger : MonoBehaviour
     {
         if (sunLogic.alive)
         {
-            bool pulscagely = false;
+            bool sideHit = false;
             // A near-horizontal normal (|x| at least 0.95) means a side hit on a wall rather than
             // a landing on top.
             if (coll.contacts[0].normal.x >= 0.95f || coll.contacts[0].normal.x <= -0.95f)
             {
-                pulscagely = true;
+                sideHit = true;
             }
             // The dead layer always kills; the block layer kills only on a side hit. After a death
             // the return skips the normal collision handling.
-            if (coll.gameObject.layer == GameController.LAYER_DEAD || (coll.gameObject.layer == GameController.LAYER_BLOCK && pulscagely))
+            if (coll.gameObject.layer == GameController.LAYER_DEAD || (coll.gameObject.layer == GameController.LAYER_BLOCK && sideHit))
             {
                 if (gameController.tutorial.CanShowFirstDeath())
                 {

@@ -92,15 +92,15 @@ public class Fuel : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Pulls b back to at most maxSpace from a without pushing it closer.
+	/// Pulls follower back to at most maxSpace from anchor without pushing it closer.
 	/// </summary>
-	void FixRelativePos (Vector3 a, Transform b){
+	void FixRelativePos (Vector3 anchor, Transform follower){
 		
-		Vector3 displacement=(b.position-a);
+		Vector3 displacement=(follower.position-anchor);
 
 		if(displacement.magnitude>maxSpace){
 			
-			b.position=a+ (displacement.normalized)*maxSpace;
+			follower.position=anchor+ (displacement.normalized)*maxSpace;
 
 		}
 		

@@ -14,7 +14,7 @@ public static partial class GameStory {
         // against the other chance entries of the same level instead; for example 0.5, 0.25 and
         // 0.25 in level 1 give a 2:1:1 mix. An entry whose minimum equals its maximum always
         // yields that exact size.
-        var l0 = new Level[] {
+        var fullLevels = new Level[] {
             /* 1 level - Мастерим */
             new Level{kmLength=10,deathFloorHeight=0,envId=0, flagMinHeight=3950, flagMaxHeight=3950, flagMinWidth=2200, flagMaxWidth=2200,
                 levelRandoms = new LevelRandoms[] {new LevelRandoms{type="WhiteBlock", chance=0.5f, state=8, minHeight=550, maxHeight=1450, minWidth=850, maxWidth=1350},
@@ -1179,10 +1179,10 @@ public static partial class GameStory {
                 } } };
         // The assignment runs after every level has been built. Code that reads gameStoryFull
         // therefore sees the finished array, with all random draws already made.
-        gameStoryFull = l0;
+        gameStoryFull = fullLevels;
 
         /* 6 Level Story - Статическая История На 6 уровней */
-        var l1 = new[] {
+        var demoLevels = new[] {
             /* 1 level - Мастерим */
             new Level{kmLength=12, deathFloorHeight=0, envId=0, flagMinHeight=3950, flagMaxHeight=3950, flagMinWidth=2200, flagMaxWidth=2200,
                 levelRandoms = new LevelRandoms[] {
@@ -1330,6 +1330,6 @@ public static partial class GameStory {
         };
         // The demo table draws its own Random.Range values, separate from the campaign's. Matching
         // levels in the two tables can therefore have different positions.
-        gameStoryDemo = l1;
+        gameStoryDemo = demoLevels;
     }
 }

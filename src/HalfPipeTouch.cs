@@ -5,15 +5,15 @@ using UnityEngine;
 /// </summary>
 public class HalfPipeTouch : MonoBehaviour {
 	
-	HalfPipe HalfPipeSR;
+	HalfPipe halfPipe;
 	// Use this for initialization
 	void Start () {
 		// Assumes the HalfPipe component is on the hierarchy root.
-		HalfPipeSR=transform.root.GetComponent("HalfPipe") as HalfPipe;
+		halfPipe=transform.root.GetComponent("HalfPipe") as HalfPipe;
 	}
 	
 	void OnCollisionEnter2D (Collision2D coll){
-		HalfPipeSR.Triangles(gameObject);
+		halfPipe.Triangles(gameObject);
 	}
 	
 }

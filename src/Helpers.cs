@@ -30,8 +30,8 @@ public static class Helpers {
 	public static string GetManufacturer()
 	{
 		System.IntPtr buildClass = AndroidJNI.FindClass("android/os/Build");
-		System.IntPtr manuf = AndroidJNI.GetStaticFieldID(buildClass, "MANUFACTURER", "Ljava/lang/String;");
-		return AndroidJNI.GetStaticStringField(buildClass, manuf);
+		System.IntPtr manufacturerField = AndroidJNI.GetStaticFieldID(buildClass, "MANUFACTURER", "Ljava/lang/String;");
+		return AndroidJNI.GetStaticStringField(buildClass, manufacturerField);
 	}
 	/// <summary>
 	/// These calls need the native Android plugin classes present in the build.

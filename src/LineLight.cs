@@ -32,10 +32,10 @@ public class LineLight : MonoBehaviour {
 		if (timer > Delais) {
 				
 			// The far end sits at the block's x, 4.7 units above this object.
-			Vector2 p1 = new Vector2 (Block.transform.position.x, transform.position.y + 4.7f); 
-			Vector2 p2 = new Vector2 (transform.position.x, transform.position.y);
-			lineRenderer.SetPosition (0, p2);
-			lineRenderer.SetPosition (1, p1);
+			Vector2 farEnd = new Vector2 (Block.transform.position.x, transform.position.y + 4.7f); 
+			Vector2 nearEnd = new Vector2 (transform.position.x, transform.position.y);
+			lineRenderer.SetPosition (0, nearEnd);
+			lineRenderer.SetPosition (1, farEnd);
 		} 
 		else 
 		{

@@ -511,9 +511,9 @@ public class Sun: MonoBehaviour {
 		// Pressure is only read when force touch is supported, or when the first touch is a
 		// stylus. The ratio is compared to pressureThreshold, for example 0.8 / 1.0 > 0.7.
 		bool normalTouch = forceTouchSupport && Input.touchCount > 0 && ! Input.stylusTouchSupported;
-		bool secondTouch = Input.stylusTouchSupported && Input.touchCount > 0 && Input.GetTouch (0).type == TouchType.Stylus;
+		bool stylusTouch = Input.stylusTouchSupported && Input.touchCount > 0 && Input.GetTouch (0).type == TouchType.Stylus;
 
-		if ( (( normalTouch || secondTouch) && 
+		if ( (( normalTouch || stylusTouch) && 
 			Input.GetTouch (0).pressure / Input.GetTouch (0).maximumPossiblePressure > pressureThreshold) || buttonPressed ) {
 			
 			return true;
