@@ -111,11 +111,11 @@ public class MainCamera : MonoBehaviour {
 	/// </summary>
 	void SetOvers()
 	{
-		Transform lilove= transform.GetChild(0);
-		lilove.localPosition=new Vector3(0,0,Camera.main.nearClipPlane+0.01f);
+		Transform overlay= transform.GetChild(0);
+		overlay.localPosition=new Vector3(0,0,Camera.main.nearClipPlane+0.01f);
 
 		Vector2 frustumSize = GetFrustumSize(Camera.main.nearClipPlane);
-		lilove.localScale=new Vector3(frustumSize.x*1.01f,frustumSize.y*1.01f,1);
+		overlay.localScale=new Vector3(frustumSize.x*1.01f,frustumSize.y*1.01f,1);
 
 	}
 
@@ -164,28 +164,28 @@ public class MainCamera : MonoBehaviour {
 	
 	public void InstantTrack()
 	{
-		Vector3 y=Vector3.Lerp(bottom,sun.transform.position,0.7f);
+		Vector3 target=Vector3.Lerp(bottom,sun.transform.position,0.7f);
 		// The vertical gap times zoomOutFactor must fit in the view. A floor below the sun gives a
 		// negative z.
-		float oldz=(bottom.y - sun.transform.position.y) * 0.5f * zoomOutFactor / Mathf.Tan( Camera.main.fieldOfView * 0.5f * Mathf.Deg2Rad); ;
+		float targetZ=(bottom.y - sun.transform.position.y) * 0.5f * zoomOutFactor / Mathf.Tan( Camera.main.fieldOfView * 0.5f * Mathf.Deg2Rad); ;
 		// Never closer than startZ.
-		if (oldz>startZ) 
+		if (targetZ>startZ) 
 		{
-			oldz=startZ;
+			targetZ=startZ;
 		}   
 		
-		y.z=oldz;
-		y.x=sun.transform.position.x;
+		target.z=targetZ;
+		target.x=sun.transform.position.x;
 		
-		float height = Mathf.Abs(2.0f*oldz*Mathf.Tan(Camera.main.fieldOfView*0.5f*Mathf.Deg2Rad));
+		float height = Mathf.Abs(2.0f*targetZ*Mathf.Tan(Camera.main.fieldOfView*0.5f*Mathf.Deg2Rad));
 		// Keeps the bottom of the view at or above bottom.y.
 		float minHeight=bottom.y+height/2;
 		
-		if (y.y < minHeight)
+		if (target.y < minHeight)
 		{
-			y.y=minHeight;
+			target.y=minHeight;
 		}
-		transform.position=y;
+		transform.position=target;
 	}
 
 	void CheckIsStableOld()
@@ -292,8 +292,8 @@ public class MainCamera : MonoBehaviour {
 			whichSun=stablePos;
 		}
 
-		Vector3 y=Vector3.Lerp(bottom,whichSun,0.7f);
-		float oldz=(bottom.y - whichSun.y) * 0.5f * zoomOutFactor / Mathf.Tan( Camera.main.fieldOfView * 0.5f * Mathf.Deg2Rad) ; // the outer A = MIN VISIBLE SPACE
+		Vector3 target=Vector3.Lerp(bottom,whichSun,0.7f);
+		float targetZ=(bottom.y - whichSun.y) * 0.5f * zoomOutFactor / Mathf.Tan( Camera.main.fieldOfView * 0.5f * Mathf.Deg2Rad) ; // the outer A = MIN VISIBLE SPACE
 		
 		// slow
 		if (!isStable)
@@ -308,49 +308,49 @@ public class MainCamera : MonoBehaviour {
 				
 				currentSpeedZoom=destSpeedZoom/speedZoomSmoothnessFactor;
 			}
-			oldz-=currentSpeedZoom;
+			targetZ-=currentSpeedZoom;
 			
 		} 
 		
 		
 		
-		if (oldz>startZ) 
+		if (targetZ>startZ) 
 		{
-			oldz=startZ;
+			targetZ=startZ;
 		}   
 		
 		// After both clamps, z is never above maxZoomIn.
-		if (oldz>maxZoomIn)
+		if (targetZ>maxZoomIn)
 		{
-			oldz=maxZoomIn;
+			targetZ=maxZoomIn;
 		}
 		
-		y.z=oldz;
-		y.x=transform.position.x;
+		target.z=targetZ;
+		target.x=transform.position.x;
 		
-		float height = Mathf.Abs(2.0f*oldz*Mathf.Tan(Camera.main.fieldOfView*0.5f*Mathf.Deg2Rad));
+		float height = Mathf.Abs(2.0f*targetZ*Mathf.Tan(Camera.main.fieldOfView*0.5f*Mathf.Deg2Rad));
 		float minHeight=bottom.y+height/2;
 		
 		
-		if (y.y < minHeight)
+		if (target.y < minHeight)
 		{
-			y.y=minHeight;
+			target.y=minHeight;
 		}
 
 
 		// !!!!not lerp here, it will slow really fast when zooming out, and it creates boundaries...
-		float tmpy=( transform.position.y - y.y)*camSpeedSmoothFactor;
-		float tmpz=( transform.position.z - y.z)*camSpeedSmoothFactor;
+		float tmpy=( transform.position.y - target.y)*camSpeedSmoothFactor;
+		float tmpz=( transform.position.z - target.z)*camSpeedSmoothFactor;
 		
 		
 		if (StartGame) 
 		{
 			StartGame = false; // zoom fast at start
-			transform.position = y;
+			transform.position = target;
 			
 		}else {
 			
-            transform.position=new Vector3(y.x,transform.position.y-tmpy,transform.position.z-tmpz);
+            transform.position=new Vector3(target.x,transform.position.y-tmpy,transform.position.z-tmpz);
 	
 		}
 		// The far plane reaches 36 units past the z = 0 plane.

@@ -126,10 +126,10 @@ public class MainCameraNew : MonoBehaviour {
 	float GetTrackSpeed(Vector3 diff) {
 		if (isStable) return 0;
 
-		float maxTSPF = 0.3f;
-		float magnitude = Mathf.Min(timeSinceStable, maxTSPF);
+		float rampTime = 0.3f;
+		float rampElapsed = Mathf.Min(timeSinceStable, rampTime);
 
-		return magnitude * maxTrackSpeed / maxTSPF;
+		return rampElapsed * maxTrackSpeed / rampTime;
 	}
 
 	public void AdjustZoom() {
