@@ -9,7 +9,7 @@ public class DeleteProgression : MonoBehaviour {
 
     private Text deleteProg;
     private Text replay;
-    private Text button;
+    private Text quit;
     private Text continu;
     private Text watchTuto;
     private Text music;
@@ -25,7 +25,7 @@ public class DeleteProgression : MonoBehaviour {
         // throw.
         deleteProg = transform.Find("DeleteProg").Find("Text").GetComponent<Text>();
         replay = transform.Find("Replay").Find("ReplayText").GetComponent<Text>();
-        button = transform.Find("Quit").Find("Text").GetComponent<Text>();
+        quit = transform.Find("Quit").Find("Text").GetComponent<Text>();
         continu = transform.Find("Continu").Find("Text").GetComponent<Text>();
         watchTuto = transform.Find("Tuto").Find("Text").GetComponent<Text>();
         music = transform.Find("Music").Find("Text").GetComponent<Text>();
@@ -35,7 +35,7 @@ public class DeleteProgression : MonoBehaviour {
         gainSun = transform.Find("GainSun").Find("Text").GetComponent<Text>();
 
         deleteProg.text = gc.GetText("menu_restart");
-        button.text = gc.GetText("menu_quit");
+        quit.text = gc.GetText("menu_quit");
         replay.text = gc.GetText("menu_previous");
         continu.text = gc.GetText("menu_continue");
         music.text = gc.GetText("menu_music");

@@ -1555,17 +1555,17 @@ public class GameController : MonoBehaviour {
     }
 
 	void SetFlagCountText() {
-		string hasflags = flagCount.ToString();
-		string hasLevel = flagCount.ToString();
+		string flagCountStr = flagCount.ToString();
+		string levelStr = flagCount.ToString();
 		if (userTargetLevel != flagCount) {
-			hasLevel = userTargetLevel.ToString();
+			levelStr = userTargetLevel.ToString();
 		}
 		if (gameStoryEnded) {
-			flagText.text = hasLevel + "/" + ( GameStory.gameStory.Length - 1);
+			flagText.text = levelStr + "/" + ( GameStory.gameStory.Length - 1);
 		} else if (userTargetLevel != flagCount) {
-			flagText.text = userTargetLevel.ToString() + "/" + hasflags;
+			flagText.text = userTargetLevel.ToString() + "/" + flagCountStr;
 		} else {
-			flagText.text = hasflags;
+			flagText.text = flagCountStr;
 		}
 	}
 	

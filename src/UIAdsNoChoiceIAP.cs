@@ -13,12 +13,12 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
     GameObject confirmAdGOBG;
     GameObject confirmIapGOBG;
 
-    GameObject loadingGO2;
+    GameObject noConnectionTextGO;
     GameObject loadingGOBG;
 
-    protected Text text1;
-    protected Text text2;
-    protected Text text3;
+    protected Text watchVideoText;
+    protected Text iapText;
+    protected Text noConnectionText;
     
     // Use this for initialization
     void Awake()
@@ -31,20 +31,20 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
         confirmAdGOBG = this.transform.Find("WatchAVideo").gameObject;
         confirmIapGO = this.transform.Find("IAP/Text").gameObject;
         confirmIapGOBG = this.transform.Find("IAP").gameObject;
-        loadingGO2 = this.transform.Find("NoConnection/Text").gameObject;
+        noConnectionTextGO = this.transform.Find("NoConnection/Text").gameObject;
         loadingGOBG = this.transform.Find("NoConnection").gameObject;
 
         loadingGO.SetActive(false);
-        loadingGO2.SetActive(false);
+        noConnectionTextGO.SetActive(false);
         loadingGOBG.SetActive(false);
 
         // Starts the refresh countdown here, so the first recheck waits a full interval after
         // Start.
         refreshTimeCurrent = refreshTimeStart;
 
-        text1 = confirmAdGO.GetComponent<Text>();
-        text2 = confirmIapGO.GetComponent<Text>();
-        text3 = loadingGO2.GetComponent<Text>();
+        watchVideoText = confirmAdGO.GetComponent<Text>();
+        iapText = confirmIapGO.GetComponent<Text>();
+        noConnectionText = noConnectionTextGO.GetComponent<Text>();
     }
 
     void Start ()
@@ -52,11 +52,11 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
         timerBox = this.transform.Find("TimerText").gameObject;
         timerText = timerBox.GetComponent<Text>();
 
-        text1.text = gameController.GetText("menu_video_gain_sun");
-        text2.text = gameController.GetText("iap_buy_suns");
-        text3.text = gameController.GetText("net_turn_on");
+        watchVideoText.text = gameController.GetText("menu_video_gain_sun");
+        iapText.text = gameController.GetText("iap_buy_suns");
+        noConnectionText.text = gameController.GetText("net_turn_on");
 
-        // This is required after every change to text1, because the match below compares the exact
+        // This is required after every change to watchVideoText, because the match below compares the exact
         // localized string.
         ChangeColorForChinese();
 
@@ -66,13 +66,13 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
     // 在這個對話框中,只能用純字串,而沒辦法用TEXTMui
     void ChangeColorForChinese()
     {
-        if (text1.text == "觀看壹段小視頻獲得壹個免費太陽好嗎？")
+        if (watchVideoText.text == "觀看壹段小視頻獲得壹個免費太陽好嗎？")
         {
-            text1.text = "觀看壹段小視頻獲得壹個<color=#FF7D7DFF>免費</color>太陽好嗎？ ✓";
+            watchVideoText.text = "觀看壹段小視頻獲得壹個<color=#FF7D7DFF>免費</color>太陽好嗎？ ✓";
         }
-        if (text1.text == "观看一段小视频获得一个免费太阳好吗？")
+        if (watchVideoText.text == "观看一段小视频获得一个免费太阳好吗？")
         {
-            text1.text = "观看一段小视频获得一个<color=#FF7D7DFF>免费</color>太阳好吗？ ✓";
+            watchVideoText.text = "观看一段小视频获得一个<color=#FF7D7DFF>免费</color>太阳好吗？ ✓";
         }       
     }
 
@@ -88,13 +88,13 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
 
     public void SetLoading()
     {
-        text1.text = gameController.GetText("net_turn_on");
+        watchVideoText.text = gameController.GetText("net_turn_on");
 
         base.SetLoading();
 
         // Shows the no-connection panel and hides both purchase choices.
         loadingGO.SetActive(true);
-        loadingGO2.SetActive(true);
+        noConnectionTextGO.SetActive(true);
         loadingGOBG.SetActive(true);
 
         confirmAdGOBG.SetActive(false);
@@ -105,16 +105,16 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
 
     public void SetReady()
     {
-        text1.text = gameController.GetText("menu_video_gain_sun");
+        watchVideoText.text = gameController.GetText("menu_video_gain_sun");
 
         loadingGO.SetActive(false);
-        loadingGO2.SetActive(false);
+        noConnectionTextGO.SetActive(false);
         loadingGOBG.SetActive(false);
 
         confirmAdGOBG.SetActive(true);
         confirmIapGOBG.SetActive(true);
 
-        // SetReady resets text1 to the plain localized text, so the highlight has to be applied
+        // SetReady resets watchVideoText to the plain localized text, so the highlight has to be applied
         // again.
         ChangeColorForChinese();
 

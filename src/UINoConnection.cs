@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// Notice shown while there is no connection; it closes itself after 4.5 seconds.
 /// </summary>
 public class UINoConnection : UIDefaultWindow {
-	private GameObject loadingGO2;
+	private GameObject noConnectionTextGO;
 	private GameObject loadingGOBG;
 
 	protected Text text1;
@@ -19,16 +19,16 @@ public class UINoConnection : UIDefaultWindow {
 		gameController = GameObject.Find ("GameController").GetComponent<GameController>();
 
 		loadingGO = transform.Find ("Loading").gameObject;
-		loadingGO2 = transform.Find ("NoConnection/Text").gameObject;
+		noConnectionTextGO = transform.Find ("NoConnection/Text").gameObject;
 		loadingGOBG = transform.Find ("NoConnection").gameObject;
 	
 		loadingGO.SetActive(false);
-		loadingGO2.SetActive(false);
+		noConnectionTextGO.SetActive(false);
 		loadingGOBG.SetActive(false);
 
 		refreshTimeCurrent = refreshTimeStart;
 
-		text1 = loadingGO2.GetComponent<Text> ();
+		text1 = noConnectionTextGO.GetComponent<Text> ();
 	}
 
 	void Start () {
@@ -65,7 +65,7 @@ public class UINoConnection : UIDefaultWindow {
 		text1.text = gameController.GetText ("net_turn_on");
 
 		loadingGO.SetActive(true);
-		loadingGO2.SetActive(true);
+		noConnectionTextGO.SetActive(true);
 		loadingGOBG.SetActive(true);
 	}
 

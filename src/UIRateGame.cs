@@ -9,7 +9,7 @@ public class UIRateGame : UIBasic, IUIBasic{
 	private GameController gc;
 
 	private GameObject rateButtonGo;
-	private GameObject rateTextGo;
+	private GameObject panelGo;
 
 	private bool blockClose = false;
 	public float closableAfter = 1f;
@@ -17,19 +17,19 @@ public class UIRateGame : UIBasic, IUIBasic{
 	void Awake () {
 		gc = GameObject.Find ("GameController").GetComponent<GameController>();
 
-		rateTextGo = this.transform.Find("Panel").gameObject;
+		panelGo = this.transform.Find("Panel").gameObject;
 		rateButtonGo = this.transform.Find("Panel/RateButton").gameObject;
 	}
 
 	private void LoadTexts() {
 		// Requires children Panel/TextRate, Panel/RateButton/Text and Panel/Already/Text.
-		GameObject text = this.transform.Find ("Panel/TextRate").gameObject;
-		GameObject text4 = this.transform.Find ("Panel/RateButton/Text").gameObject;
-		GameObject text5 = this.transform.Find ("Panel/Already/Text").gameObject;
+		GameObject rateTextGo = this.transform.Find ("Panel/TextRate").gameObject;
+		GameObject rateButtonTextGo = this.transform.Find ("Panel/RateButton/Text").gameObject;
+		GameObject alreadyTextGo = this.transform.Find ("Panel/Already/Text").gameObject;
 
-		text.GetComponent<Text> ().text = gc.GetText ("rate_1");
-		text4.GetComponent<Text> ().text = gc.GetText ("rate_2");
-		text5.GetComponent<Text> ().text = gc.GetText ("rate_already_1");
+		rateTextGo.GetComponent<Text> ().text = gc.GetText ("rate_1");
+		rateButtonTextGo.GetComponent<Text> ().text = gc.GetText ("rate_2");
+		alreadyTextGo.GetComponent<Text> ().text = gc.GetText ("rate_already_1");
 	}
 
 	// Use this for initialization
