@@ -56,8 +56,8 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
         iapText.text = gameController.GetText("iap_buy_suns");
         noConnectionText.text = gameController.GetText("net_turn_on");
 
-        // This is required after every change to watchVideoText, because the match below compares the exact
-        // localized string.
+        // This is required after every change to watchVideoText, because the match below compares
+        // the exact localized string.
         ChangeColorForChinese();
 
         CheckStatus();
@@ -114,8 +114,8 @@ public class UIAdsNoChoiceIAP : UIDefaultWindow {
         confirmAdGOBG.SetActive(true);
         confirmIapGOBG.SetActive(true);
 
-        // SetReady resets watchVideoText to the plain localized text, so the highlight has to be applied
-        // again.
+        // SetReady resets watchVideoText to the plain localized text, so the highlight has to be
+        // applied again.
         ChangeColorForChinese();
 
         base.SetReady();
